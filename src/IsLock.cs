@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class IsLock : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Collections;
+
+public class TMB : MonoBehaviour
+{
+    GameObject bullet;
+    float mFloat;
+    int count;
+    bool boo;
+    bool flag;
+	public Animator TMBanim;
+    void Start(){
+        count=0;
+        boo=false;
+        flag=false;
+        // The display counts down from 4; after four bullet flights count reaches 4 and the bomb
+        // plays its animation.
+        GetComponentInChildren<TextMesh>().text="4";
+    }
+    void Update(){
+        if(bullet==null)
+            bullet=GameObject.FindWithTag("bul");
+        // flag holds until the bullet stops surviving, so each flight is counted once and not once
+        // per frame.
+        if(bullet.GetComponent<Bullet>().Survive&&!flag){            
+            count+=1;
+            int a=4-count;
+            boo=true;
+            flag=true;
+            GetComponentInChildren<TextMesh>().text=a.ToString();
+            
+        }
+        if(!bullet.GetComponent<Bullet>().Survive&&flag){
+            flag=false; 
+        }
+        if(count==4){
+			TMBanim.SetBool("Begin", true);
+			StartCoroutine(_destroy());
+        }
+    }
+    void OnTriggerEnter2D(Collider2D obj)
+    {
+        print("trigger");
+        if(obj.gameObject.tag=="num"){
+            // Blocks on 1 life drop to 0; all others lose 2.
+            if(obj.GetComponent<Record>().Life==1){
+                obj.GetComponent<Record>().Life=0;
+            }else{
+                obj.GetComponent<Record>().Life-=2;
+            }
+        }
+    }
+    IEnumerator _destroy ()
+	{
+		yield return new WaitForSeconds (0.3f);
+		Destroy (gameObject);
+	}
+}
