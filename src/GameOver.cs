@@ -31,8 +31,9 @@ public class GameOver : MonoBehaviour {
 
     void OnDestroy()
     {
+        // The revive panel is hidden when the scene is left, so the search includes inactive objects.
         if(RebornObj!=null)
-            RebornObj.GetComponentInChildren<AdsReborn>().rebornEvent -= new AdsReborn.Reborn(Reborn);
+            RebornObj.GetComponentInChildren<AdsReborn>(true).rebornEvent -= new AdsReborn.Reborn(Reborn);
 
     }
 	void OnTriggerStay2D (Collider2D other)

@@ -69,6 +69,8 @@ public partial class GunController : MonoBehaviour {
     void resetFire(BulletDestroyMsg msg)
     {
         hasFire = false;
+        // The gun is free again after each shot, unless the shot died (a revive frees it).
+        ChangeState(!BulletProper.instance.isDead);
     }
     private void GunRotate(Vector3 e,bool first)
     {

@@ -81,8 +81,7 @@ public class huosheng : MonoBehaviour {
         //读取自定义的文件，本关到目前的最大分数
         if (LevelIndex.GetMaxScore() < score)
         {
-            // The best score is raised in memory only; unlike CaculateStars, nothing here calls
-            // Save.
+            // SetMaxScore saves the new best at once.
             LevelIndex.SetMaxScore(score);
         }
 

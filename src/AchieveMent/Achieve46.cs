@@ -47,7 +47,7 @@ namespace AchieveMent
                 }
                 // Wall clock time, so the span includes any time the game is paused.
                 achieve.beginTime = System.DateTime.Now;
-                AchieveMent.death.DeathEvent += achieve.Test;
+                death.DeathEvent += achieve.Test;
 
             }
 
@@ -77,14 +77,14 @@ namespace AchieveMent
         protected override void Fail()
         {
             base.Fail();
-            AchieveMent.death.DeathEvent -= Test;
+            death.DeathEvent -= Test;
             achieve = null;
         }
 
         protected override void Succeed()
         {
             base.Succeed();
-            AchieveMent.death.DeathEvent -= Test;
+            death.DeathEvent -= Test;
             GetThisAchieve();
             achieve = null;
 

@@ -424,7 +424,7 @@ namespace Albevo
             string jsonData = ReadFile(filePath);
             string nickName = SystemInfo.deviceUniqueIdentifier;
             // Key and IV are derived exactly as in EncryptSave.
-            string temp = Bubbbbles.Net.PackerWWW.Decrypt(jsonData,
+            string temp = AESCrypt.Decrypt(jsonData,
 nickName.Substring(0, 16), nickName.Substring(nickName.Length - 16, 16));
             return FromJson<T>(temp);
         }
@@ -432,7 +432,7 @@ nickName.Substring(0, 16), nickName.Substring(nickName.Length - 16, 16));
         {
             string jsonData = ReadFile(filePath);
             string nickName = SystemInfo.deviceUniqueIdentifier;
-            string temp = Bubbbbles.Net.PackerWWW.Decrypt(jsonData,
+            string temp = AESCrypt.Decrypt(jsonData,
 nickName.Substring(0, 16), nickName.Substring(nickName.Length - 16, 16));
             return FromJson(temp, dataType);
         }

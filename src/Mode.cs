@@ -1,0 +1,7 @@
+/// <summary>
+/// Play mode of a scene: one player, or two in the "Double" scene.
+/// </summary>
+public enum Mode
+{
+    Single, Double
+}

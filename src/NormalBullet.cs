@@ -1,0 +1,6 @@
+/// <summary>
+/// The ordinary shot (BulletType.normal).
+/// </summary>
+public class NormalBullet : Bullet
+{
+}

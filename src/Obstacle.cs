@@ -1,0 +1,20 @@
+/// <summary>
+/// A moving obstacle that hurts bubbles like a bullet but is never fired: it has no flight, and its
+/// kills are scored apart.
+/// </summary>
+public class Obstacle : Bullet
+{
+    /// <summary>
+    /// Obstacle kills of the current level.
+    /// </summary>
+    public static int destroyRecord;
+    /// <summary>
+    /// Score factor of the first obstacle kill and of every later one.
+    /// </summary>
+    public static float[] addScoreMethod = { 1f, 2f };
+
+    protected override void Start()
+    {
+        destroyRecord = 0;
+    }
+}
