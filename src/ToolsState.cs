@@ -34,8 +34,9 @@ public class ToolsState : UnityEngine.Object
 
         Exit();
         // TypeName must match a class name exactly, because the type is found by its name and
-        // built with the button as the only constructor argument.
-        toolButton.state = (ToolsState)Activator.CreateInstance(Type.GetType(TypeName),toolButton);
+        // built with the button as the only constructor argument (passed as object, not through the
+        // bool conversion of UnityEngine.Object).
+        toolButton.state = (ToolsState)Activator.CreateInstance(Type.GetType(TypeName),(object)toolButton);
         
     }
 
