@@ -1625,8 +1625,6 @@ namespace AchieveMent
         protected override void Succeed()
         {
             base.Succeed();
-            // Calls GetThisAchieve again after base.Succeed, which has already called it once.
-            GetThisAchieve();
             achieve = null;
         }
 

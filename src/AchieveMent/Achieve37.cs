@@ -61,8 +61,6 @@ namespace AchieveMent
         protected override void Succeed()
         {
             base.Succeed();
-            // This rule also calls GetThisAchieve after base.Succeed.
-            GetThisAchieve();
             achieve = null;
         }
 

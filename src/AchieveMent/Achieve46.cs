@@ -85,7 +85,6 @@ namespace AchieveMent
         {
             base.Succeed();
             death.DeathEvent -= Test;
-            GetThisAchieve();
             achieve = null;
 
         }

@@ -52,7 +52,6 @@ namespace AchieveMent
             if (score <= 600)
             {
                 Fail();
-                TryTrigger(score);
                 return;
             }
             if(stage == 0)

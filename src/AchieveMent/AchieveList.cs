@@ -54,7 +54,7 @@ namespace AchieveMent
         /// </summary>
         public void ResetAchieve(string s)
         {
-            for (int i = 0; i < achieves.Count; i++)
+            for (int i = achieves.Count - 1; i >= 0; i--)
             {
                 achieves[i].Clear(s);
             }
