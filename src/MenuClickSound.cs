@@ -13,7 +13,9 @@ public class MenuClickSound : MonoBehaviour
 
     private void Start()
     {
-
+        buttons = GetComponentsInChildren<Button>(true);
+        for (int i = 0; i < buttons.Length; i++)
+            buttons[i].onClick.AddListener(ClickSound);
     }
 
 

@@ -38,6 +38,7 @@ public class pause : MonoBehaviour
     private void OnEnable()
     {
         preCanControll = GunController.instance.canControll;
+        audio = GameObject.Find("AudioEffects");
         // Assigning through the property also refreshes the button sprite to match the stored
         // setting.
         soundButton = SoundMananger.SoundButton;
