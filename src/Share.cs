@@ -110,8 +110,8 @@ public class Share : MonoBehaviour
                 AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_SINA_WEIBO");
                 Adjust.trackEvent(Loaded);
             }
-            // Scene index 0 counts as a menu share. Any other scene counts as an in-game share.
-            if (Application.loadedLevel == 0)
+            // Scene index 1, the menu, counts as a menu share. Any other scene counts as an in-game share.
+            if (Application.loadedLevel == 1)
             {
                 AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_SHARE_MENU");
                 Adjust.trackEvent(Loaded);
