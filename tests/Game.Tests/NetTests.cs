@@ -1,0 +1,160 @@
+using System;
+using Bubbbbles.Net;
+using Stubs;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class NetTests : TestEnv
+{
+    static GameData Data => GameDataManager.instance.gameData;
+
+    static void Start(string device)
+    {
+        Engine.DeviceId = device;
+        Engine.LoadScene("Menu");
+        Engine.Run(1.2f);
+    }
+
+    // The bottom bar's Rank button makes a fresh rank canvas; the old one is closed first.
+    static void OpenRank()
+    {
+        Engine.Click("CanvasRank(Clone)/Panel/Close");
+        Engine.Click("Rank");
+        Engine.Run(0.1f);
+    }
+
+    static string Text(string path) => GameObject.Find("CanvasRank(Clone)/Panel/" + path).GetComponent<Text>().text;
+
+    [Fact]
+    public void SurvivalBestsAreRankedFeedbackIsSentAndTheSaveRestored()
+    {
+        Start("device-a-000000000000000000000001");
+        Data.levelScore[42] = 900;
+        OpenRank();
+        Assert.Equal(new[] { "1", "100.0%", "900" }, new[] { Text("MyRank"), Text("MyPercent"), Text("MyScore") });
+        Start("device-b-000000000000000000000002");
+        Data.levelScore[42] = 500;
+        OpenRank();
+        DateTime today = DateTime.Now;
+        Assert.Equal(new[] { "2", "0.0%", "500", "900", today.Month + "." + today.Day, "500", "0" },
+            new[] { Text("MyRank"), Text("MyPercent"), Text("MyScore"), Text("Row1/Score"), Text("Row1/Date"), Text("Row2/Score"), Text("Row3/Score") });
+
+        // Escape opens the exit board; Quit uploads the save. Then a local change, and the Cloud button restores it.
+        Engine.Click("CanvasRank(Clone)/Panel/Close");
+        Engine.Frame();
+        Data.Coins = 77;
+        Engine.KeyDown(KeyCode.Escape);
+        Engine.Frame();
+        Assert.True(Engine.Click("Quit"));
+        Data.Coins = 5;
+        GameDataManager.instance.Save();
+        Engine.Click("Cloud");
+        Engine.Run(0.1f);
+        Assert.Equal(77, Data.Coins);
+        Start("device-b-000000000000000000000002");
+        Assert.Equal(new[] { 77, 500 }, new[] { Data.Coins, Data.levelScore[42] });
+
+        Engine.Click("Set");
+        Engine.Click("FeedBackButton");
+        Engine.Find("Content").GetComponent<Text>().text = "More levels, please";
+        Engine.Find("Email").GetComponent<Text>().text = "player@example.com";
+        Engine.Click("Commit");
+        Engine.Run(0.1f);
+        Assert.True(Engine.Find("Succeed").activeSelf);
+    }
+
+    [Fact]
+    public void FailedRequestFallsBackToTheLastGoodReply()
+    {
+        Start("device-a-000000000000000000000001");
+        Data.levelScore[42] = 300;
+        GameServer.Offline = true;
+        OpenRank();
+        Assert.Contains("www.error = Cannot connect to destination host", Engine.Logs);
+        Assert.Equal("-", Text("MyRank"));
+        Assert.True(Data.firstPlaySurvival);
+
+        GameServer.Offline = false;
+        OpenRank();
+        Assert.Equal(new[] { "1", "100.0%", "300" }, new[] { Text("MyRank"), Text("MyPercent"), Text("MyScore") });
+
+        GameServer.Offline = true;
+        Data.levelScore[42] = 10;
+        OpenRank();
+        Assert.Equal(new[] { "1", "100.0%", "10", "300" }, new[] { Text("MyRank"), Text("MyPercent"), Text("MyScore"), Text("Row1/Score") });
+    }
+
+    [Fact]
+    public void EmptyListAndNullDataReachTheRankAsNoData()
+    {
+        Start("device-a-000000000000000000000001");
+        Data.firstPlaySurvival = false;
+        OpenRank();
+        Assert.Equal("[]", PlayerPrefs.GetString("Net_Bubbbbles.Net.RankList"));
+        Assert.Equal("", PlayerPrefs.GetString("Net_Bubbbbles.Net.MyRank", null));
+        Assert.Contains("dataobj is null     myrank 45", Engine.Logs);
+        Assert.Equal(new[] { "-", "" }, new[] { Text("MyRank"), Text("Row1/Score") });
+    }
+
+    class Probe : NetBehaviour
+    {
+        public string url;
+        public string[] fields;
+        public bool fedBack;
+        public override Type DataType => typeof(MyRankInfo);
+        public override string URL => url;
+        protected override void OnEnable() { }
+        protected override WWWForm GetWWWForm()
+        {
+            if (fields == null) return null;
+            WWWForm form = new WWWForm();
+            for (int i = 0; i < fields.Length; i += 2) form.AddField(fields[i], fields[i + 1]);
+            return form;
+        }
+        protected override void OnFeedback(object dataObj) { fedBack = true; }
+    }
+
+    [Theory]
+    [InlineData("user/upload", new[] { "user_id", "a", "user_score", "many" }, "系统出错，请稍后再试")]
+    [InlineData("user/rank", null, "请求不合法")]
+    [InlineData("user/rank", new[] { "user_id", "" }, "参数不完整")]
+    public void ErrorStatusIsLoggedAndNotPassedOn(string minUrl, string[] fields, string logged)
+    {
+        Probe probe = new GameObject("probe").AddComponent<Probe>();
+        probe.url = NetBehaviour.BaseURL + minUrl;
+        probe.fields = fields;
+        probe.Post();
+        Engine.Run(0.1f);
+        Assert.Contains(logged, Engine.Logs);
+        Assert.False(probe.fedBack);
+        Assert.False(PlayerPrefs.HasKey("Net_" + typeof(Probe)));
+    }
+
+    [Theory]
+    [InlineData(0, 7, 1f)]
+    [InlineData(1, 1, 1f)]
+    [InlineData(11, 1, 1f)]
+    [InlineData(11, 3, 0.8f)]
+    [InlineData(11, 11, 0f)]
+    [InlineData(11, 0, 1f)]
+    [InlineData(11, 30, 0f)]
+    public void RankBitPercentStaysBetweenZeroAndOne(int all, int rank, float percent)
+    {
+        Assert.Equal(percent, new MyRankInfo { all_count = all, rank = rank }.RankBitPercent, 4);
+    }
+
+    [Fact]
+    public void RankRowsUnpackScoreAboveBit42AndMillisecondsBelow()
+    {
+        long ms1 = new DateTimeOffset(2020, 2, 29, 12, 0, 0, TimeSpan.Zero).ToUnixTimeMilliseconds();
+        long ms2 = new DateTimeOffset(2019, 12, 1, 12, 0, 0, TimeSpan.Zero).ToUnixTimeMilliseconds();
+        PlayerPrefs.SetString("Net_Bubbbbles.Net.RankList", "[" + (2097151L << 42 | ms1) + "," + (7L << 42 | ms2) + "]");
+        GameServer.Offline = true;
+        Start("device-a-000000000000000000000001");
+        OpenRank();
+        Func<long, string> date = ms => { DateTime d = DateTimeOffset.FromUnixTimeMilliseconds(ms).LocalDateTime; return d.Month + "." + d.Day; };
+        Assert.Equal(new[] { "2097151", date(ms1), "7", date(ms2), "0", "" },
+            new[] { Text("Row1/Score"), Text("Row1/Date"), Text("Row2/Score"), Text("Row2/Date"), Text("Row30/Score"), Text("Row30/Date") });
+    }
+}
