@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Bubbbbles.Net;
 using Stubs;
 using UnityEngine;
@@ -156,5 +157,27 @@ public class NetTests : TestEnv
         Func<long, string> date = ms => { DateTime d = DateTimeOffset.FromUnixTimeMilliseconds(ms).LocalDateTime; return d.Month + "." + d.Day; };
         Assert.Equal(new[] { "2097151", date(ms1), "7", date(ms2), "0", "" },
             new[] { Text("Row1/Score"), Text("Row1/Date"), Text("Row2/Score"), Text("Row2/Date"), Text("Row30/Score"), Text("Row30/Date") });
+    }
+
+    [Fact]
+    public void OfflineRankPlacesTheSurvivalBestAmongTheSavedScores()
+    {
+        Start("device-a-000000000000000000000001");
+        Data.RankScores = new[] { 300, 900, 100, 700 };
+        Data.levelScore[42] = 500;
+        GameDataManager.instance.Save();
+        Start("device-a-000000000000000000000001");
+        Text[] labels = new Text[5];
+        Engine.Build(() =>
+        {
+            GameObject panel = LevelScene.Obj("VirtualRank");
+            VirtualRankList list = panel.AddComponent<VirtualRankList>();
+            foreach (string f in new[] { "rank", "percent", "score" }) MenuScene.Set(list, f, LevelScene.Label(f, panel.transform, ""));
+            for (int i = 0; i < 5; i++) labels[i] = LevelScene.Label("Row" + i, panel.transform, "");
+            MenuScene.Set(panel.AddComponent<VirtualRank>(), "score", labels);
+        });
+        Engine.Frame();
+        Assert.Equal(new[] { "3", "50.0%", "500" }, new[] { Engine.Find("rank"), Engine.Find("percent"), Engine.Find("score") }.Select(g => g.GetComponent<Text>().text));
+        Assert.Equal(new[] { "900", "700", "500", "300", "100" }, labels.Select(t => t.text));
     }
 }
