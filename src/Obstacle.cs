@@ -5,9 +5,9 @@
 public class Obstacle : Bullet
 {
     /// <summary>
-    /// Obstacle kills of the current level.
+    /// Obstacle kills of the current level: Tag's counter, which a scene change resets.
     /// </summary>
-    public static int destroyRecord;
+    public static int destroyRecord { get { return Tag.destroyRecord; } set { Tag.destroyRecord = value; } }
     /// <summary>
     /// Score factor of the first obstacle kill and of every later one.
     /// </summary>
@@ -15,6 +15,5 @@ public class Obstacle : Bullet
 
     protected override void Start()
     {
-        destroyRecord = 0;
     }
 }

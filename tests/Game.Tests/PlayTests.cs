@@ -40,6 +40,19 @@ public class PlayTests : TestEnv
         Assert.Empty(Engine.Errors);
     }
 
+    [Fact]
+    public void ObstacleKillsAreCountedUntilTheSceneChanges()
+    {
+        Load("1");
+        Engine.Tap(S(0, 2.3f));                       // fire, so that bubbles can be built
+        Engine.Run(0.1f);
+        Engine.Tap(S(-2.2f, -0.5f));                  // a bubble that grows into the obstacle (damage 2)
+        Engine.Run(1);
+        Assert.Equal(1, Obstacle.destroyRecord);
+        Load("1");
+        Assert.Equal(0, Obstacle.destroyRecord);
+    }
+
     [Theory]
     [InlineData("1", 1)]
     [InlineData("5", 2)]
