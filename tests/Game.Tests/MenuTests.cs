@@ -39,6 +39,8 @@ public class MenuTests : TestEnv
     static string Label(string path) => GameObject.Find(path).GetComponent<Text>().text;
     static bool Interactable(string name) => Engine.Find(name).GetComponent<Button>().interactable;
 
+    // MAIN_TEST
+
     [Fact]
     public void EnterALevelBuyTwoToolsAndPause()
     {

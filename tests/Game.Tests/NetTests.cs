@@ -27,6 +27,8 @@ public class NetTests : TestEnv
 
     static string Text(string path) => GameObject.Find("CanvasRank(Clone)/Panel/" + path).GetComponent<Text>().text;
 
+    // MAIN_TEST
+
     [Fact]
     public void SurvivalBestsAreRankedFeedbackIsSentAndTheSaveRestored()
     {

@@ -14,6 +14,8 @@ public class RewardTests : TestEnv
     static Button AdsButton => Engine.Find("AdsButton").GetComponent<Button>();
     static string AdsLabel => Engine.Find("AdsButton").GetComponentInChildren<Text>().text;
 
+    // MAIN_TEST
+
     [Fact]
     public void AnAdGrantsCoinsThenCoolsDownAndASharePaysOncePerDay()
     {

@@ -18,6 +18,8 @@ public class SaveTests : TestEnv
         return GameDataManager.instance.gameData;
     }
 
+    // MAIN_TEST
+
     [Fact]
     public void ProgressComesBackOnTheNextStartAndAnotherDevicesSaveIsReplaced()
     {
