@@ -41,7 +41,7 @@ public class GameOver : MonoBehaviour {
         Bullet b = other.GetComponent<Bullet>();
 
         // Ignores non-bullets, obstacles, bullets still moving up, and everything once triggered.
-        // Only the reborn event clears hasTrigger.
+        // Only the reborn event, or the removal of a tool bullet, clears hasTrigger.
         if ((!b) || b is Obstacle || b.bulletVelocity.y > 0 || hasTrigger == true)
             return;
 
@@ -92,6 +92,9 @@ public class GameOver : MonoBehaviour {
 	{ 
 		yield return new WaitForSeconds(1.0f);
 		bul.SendDestroyMsg ();
+		// A tool bullet does not end the game, so the line listens again once it is gone.
+		if (bul.bulletDesroyMsg.toolBullet)
+			hasTrigger = false;
 	}
 
     public void ChangeDeathObj()

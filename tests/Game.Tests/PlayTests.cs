@@ -53,6 +53,18 @@ public class PlayTests : TestEnv
         Assert.Equal(0, Obstacle.destroyRecord);
     }
 
+    [Fact]
+    public void AToolBulletInTheDeathLineDoesNotSwitchTheLineOff()
+    {
+        Load("1");
+        Shoot(BulletType.nof, 0, -5, -90);
+        Engine.Run(1.5f);
+        Assert.False(BulletProper.instance.isDead);
+        Shoot(BulletType.normal, 0, -5, -90);
+        Engine.Run(1.1f);
+        Assert.True(BulletProper.instance.isDead);
+    }
+
     [Theory]
     [InlineData("1", 1)]
     [InlineData("5", 2)]
