@@ -1,7 +1,6 @@
 /// <summary>
-/// Play mode of a scene: one player, or two in the "Double" scene.
+/// Play mode of a scene, the type of number.mode; no mode is read anywhere yet.
 /// </summary>
 public enum Mode
 {
-    Single, Double
 }

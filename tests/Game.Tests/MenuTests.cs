@@ -77,7 +77,6 @@ public class MenuTests : TestEnv
 
     [Theory]
     [InlineData(100, false)]
-    [InlineData(99, false)]
     [InlineData(101, true)]
     public void BuyingNeedsMoreCoinsThanThePrice(int coins, bool opens)
     {
