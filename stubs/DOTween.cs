@@ -157,6 +157,11 @@ namespace DG.Tweening
 			return new Tweener(target, duration, () => start = get(), p => set(at(start, p)));
 		}
 
+		internal static Tweener Float(UnityEngine.Object target, DOGetter<float> get, DOSetter<float> set, float endValue, float duration)
+		{
+			return Make(target, get, set, (s, p) => s + (endValue - s) * p, duration);
+		}
+
 		public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
 		{
 			return Make(null, getter, setter, (s, p) => (int)Math.Round(s + (endValue - s) * p), duration);
@@ -164,7 +169,7 @@ namespace DG.Tweening
 
 		public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
 		{
-			return Make(null, getter, setter, (s, p) => s + (endValue - s) * p, duration);
+			return Float(null, getter, setter, endValue, duration);
 		}
 
 		public static Sequence Sequence()
@@ -187,7 +192,7 @@ namespace DG.Tweening
 
 		public static Tweener DOScaleX(this Transform target, float endValue, float duration)
 		{
-			return DOTween.Make(target, () => target.localScale.x, x => { Vector3 v = target.localScale; v.x = x; target.localScale = v; }, (s, p) => s + (endValue - s) * p, duration);
+			return DOTween.Float(target, () => target.localScale.x, x => { Vector3 v = target.localScale; v.x = x; target.localScale = v; }, endValue, duration);
 		}
 
 		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
@@ -197,12 +202,12 @@ namespace DG.Tweening
 
 		public static Tweener DOLocalMoveX(this Transform target, float endValue, float duration)
 		{
-			return DOTween.Make(target, () => target.localPosition.x, x => { Vector3 v = target.localPosition; v.x = x; target.localPosition = v; }, (s, p) => s + (endValue - s) * p, duration);
+			return DOTween.Float(target, () => target.localPosition.x, x => { Vector3 v = target.localPosition; v.x = x; target.localPosition = v; }, endValue, duration);
 		}
 
 		public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration)
 		{
-			return DOTween.Make(target, () => target.localPosition.y, y => { Vector3 v = target.localPosition; v.y = y; target.localPosition = v; }, (s, p) => s + (endValue - s) * p, duration);
+			return DOTween.Float(target, () => target.localPosition.y, y => { Vector3 v = target.localPosition; v.y = y; target.localPosition = v; }, endValue, duration);
 		}
 
 		// Shakes localPosition in the x/y plane through vibrato points per second, each turned about 180
@@ -232,7 +237,7 @@ namespace DG.Tweening
 
 		public static Tweener DOFade(this Image target, float endValue, float duration)
 		{
-			return DOTween.Make(target, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; }, (s, p) => s + (endValue - s) * p, duration);
+			return DOTween.Float(target, () => target.color.a, a => { Color c = target.color; c.a = a; target.color = c; }, endValue, duration);
 		}
 	}
 

@@ -9,7 +9,7 @@ namespace cn.sharesdk.unity3d
 {
 	public enum PlatformType { SinaWeibo = 1, QZone = 6, Facebook = 10, Twitter = 11, WeChat = 22, WeChatMoments = 23, QQ = 24 }
 
-	public enum ResponseState { Begin, Success, Fail, Cancel }
+	public enum ResponseState { Success = 1, Fail = 2, Cancel = 3 }
 
 	public class ContentType
 	{

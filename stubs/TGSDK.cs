@@ -10,7 +10,6 @@ namespace Together
 	{
 		public static Action<string> PreloadAdSuccessCallback, PreloadAdFailedCallback, CPAdLoadedCallback, VideoAdLoadedCallback,
 			AdShowSuccessCallback, AdShowFailedCallback, AdCompleteCallback, AdClickCallback, AdRewardSuccessCallback, AdRewardFailedCallback, AdCloseCallback;
-		public static string appId, channelId;
 		public static bool loaded;
 
 		static TGSDK()
@@ -19,15 +18,12 @@ namespace Together
 			{
 				PreloadAdSuccessCallback = PreloadAdFailedCallback = CPAdLoadedCallback = VideoAdLoadedCallback = AdShowSuccessCallback = AdShowFailedCallback =
 					AdCompleteCallback = AdClickCallback = AdRewardSuccessCallback = AdRewardFailedCallback = AdCloseCallback = null;
-				appId = channelId = null;
 				loaded = false;
 			};
 		}
 
 		public static void Initialize(string appId, string channelId)
 		{
-			TGSDK.appId = appId;
-			TGSDK.channelId = channelId;
 			Debug.Log("TGSDK: initialized " + appId + " / " + channelId);
 		}
 

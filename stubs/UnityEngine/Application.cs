@@ -7,20 +7,18 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { IPhonePlayer = 8, LinuxPlayer = 13 }
 
 	public static class Application
 	{
 		public static string persistentDataPath => Stubs.Engine.DataPath;
 		public static string dataPath => Path.Combine(AppContext.BaseDirectory, "Data");
 		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-		public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static int targetFrameRate { get; set; } = -1;
+		// Frames are run by the host: nothing reads it.
+		public static int targetFrameRate { set { } }
 		public static int loadedLevel => SceneManager.GetActiveScene().buildIndex;
 		public static string loadedLevelName => SceneManager.GetActiveScene().name;
 		public static void LoadLevel(int index) => SceneManager.LoadScene(index);
-		public static void LoadLevel(string name) => SceneManager.LoadScene(name);
 		public static void Quit() { Stubs.Engine.QuitRequested = true; }
 
 		// No pixels here: the screenshot is a blank PNG of the screen's size.

@@ -1,22 +1,20 @@
 // Stand-in for the Unity engine (host, not rebuilt): textures, sprites and the renderer-side components, kept as plain data (nothing is drawn).
-using System;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
 
 namespace UnityEngine
 {
-	public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+	public enum TextureFormat { ARGB32 = 5 }
 
 	public class Texture : Object
 	{
-		public virtual int width { get; set; }
-		public virtual int height { get; set; }
+		public int width { get; internal set; }
+		public int height { get; internal set; }
 	}
 
 	public class Texture2D : Texture
 	{
-		Texture2D() { }
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
 		public void Apply() { }
@@ -75,91 +73,46 @@ namespace UnityEngine
 	public class RenderTexture : Texture
 	{
 		public static RenderTexture active;
-		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
 	}
 
-	public class Sprite : Object
-	{
-		public Texture2D texture;
-		public Rect rect;
-		public Vector2 pivot;
-	}
-
-	public class TextAsset : Object
-	{
-		public string text { get; }
-		public TextAsset() : this("") { }
-		public TextAsset(string text) { this.text = text; }
-	}
-
-	public class AssetBundle : Object
-	{
-		public void Unload(bool unloadAllLoadedObjects) { }
-	}
+	public class Sprite : Object { }
 
 	public class Renderer : Component
 	{
 		public bool enabled = true;
 	}
 
-	public class SpriteRenderer : Renderer
-	{
-		public Sprite sprite;
-		public Color color = Color.white;
-	}
+	public class SpriteRenderer : Renderer { }
 
+	// Draws nothing, as every renderer here.
 	public class LineRenderer : Renderer
 	{
-		Vector3[] positions = new Vector3[2];
-		public int positionCount { get => positions.Length; set => Array.Resize(ref positions, value); }
-		public Vector3 GetPosition(int index) => positions[index];
-		public void SetPosition(int index, Vector3 position)
-		{
-			if (index < 0 || index >= positions.Length) Debug.LogError("SetPosition index out of bounds!");
-			else positions[index] = position;
-		}
+		public void SetPosition(int index, Vector3 position) { }
 	}
 
 	public class TextMesh : Component
 	{
 		public string text = "";
-		public Color color = Color.white;
-		public int fontSize;
 	}
 
+	// No particles are simulated and nothing stops a system: it plays from the start (as with playOnAwake).
 	public class ParticleSystem : Component
 	{
 		public struct Particle
 		{
-			public Vector3 position, velocity;
-			public float startLifetime, remainingLifetime, startSize;
+			public Vector3 position;
 		}
 
-		// As Unity's: a view whose setters write through to the system.
 		public struct MainModule
 		{
-			readonly ParticleSystem ps;
-			internal MainModule(ParticleSystem ps) { this.ps = ps; }
-			public int maxParticles { get => ps.maxParticles; set => ps.maxParticles = value; }
-			public bool loop { get => ps.loop; set => ps.loop = value; }
-			public float duration { get => ps.duration; set => ps.duration = value; }
-			public bool playOnAwake { get => ps.playOnAwake; set => ps.playOnAwake = value; }
+			public int maxParticles => 1000;
 		}
 
-		int maxParticles = 1000;
-		bool loop = true, playOnAwake = true, playing, started;
-		float duration = 5;
-		public MainModule main => new MainModule(this);
-		public float startSpeed = 5, startSize = 1, startLifetime = 5;
-		public Color startColor = Color.white;
-		// No particles are simulated: a system plays from the start when playOnAwake, until stopped.
-		public bool isPlaying => started ? playing : playOnAwake;
+		public MainModule main => default;
+		public float startSpeed = 5;
+		public bool isPlaying => true;
 		public bool isStopped => !isPlaying;
-		public void Play() => Play(true);
-		public void Play(bool withChildren) { started = playing = true; }
-		public void Stop() => Stop(true);
-		public void Stop(bool withChildren) { started = true; playing = false; }
-		public void Clear(bool withChildren = true) { }
+		public void Play(bool withChildren) { }
 		public int GetParticles(Particle[] particles) => 0;
 		public void SetParticles(Particle[] particles, int size) { }
 	}

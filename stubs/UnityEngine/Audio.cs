@@ -5,8 +5,6 @@ namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
-		public float length;
-		public AudioClip() { }
 		public AudioClip(string name) { this.name = name; }
 	}
 
@@ -14,13 +12,10 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1;
-		public bool mute, loop, playOnAwake = true;
-		public bool isPlaying { get; private set; }
 		// Stand-in record: every clip started by Play or PlayOneShot, in order.
 		public List<AudioClip> played = new List<AudioClip>();
 
-		public void Play() { played.Add(clip); isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() => played.Add(clip);
 		public void PlayOneShot(AudioClip clip) => played.Add(clip);
 		public void PlayOneShot(AudioClip clip, float volumeScale) => played.Add(clip);
 	}
@@ -28,8 +23,7 @@ namespace UnityEngine
 	public class AudioListener : Behaviour
 	{
 		public static bool pause;
-		public static float volume = 1;
 		// Called by Stubs.Engine.Reset.
-		internal static void Clear() { pause = false; volume = 1; }
+		internal static void Clear() { pause = false; }
 	}
 }

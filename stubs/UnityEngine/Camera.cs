@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine (host, not rebuilt): Camera (orthographic mapping on a 1080 x 1920 screen), Screen.
 namespace UnityEngine
 {
-	public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+	public enum DepthTextureMode { None = 0, Depth = 1 }
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5;
 		public DepthTextureMode depthTextureMode;
 
@@ -30,12 +29,6 @@ namespace UnityEngine
 		{
 			Vector3 p = transform.position;
 			return new Vector3(p.x + (s.x - Screen.width / 2f) * Scale, p.y + (s.y - Screen.height / 2f) * Scale, s.z + p.z);
-		}
-
-		public Vector3 WorldToScreenPoint(Vector3 w)
-		{
-			Vector3 p = transform.position;
-			return new Vector3((w.x - p.x) / Scale + Screen.width / 2f, (w.y - p.y) / Scale + Screen.height / 2f, w.z - p.z);
 		}
 	}
 

@@ -11,17 +11,12 @@ namespace UnityEngine
 
 		public GameObject gameObject => go;
 		public Transform transform => go.tr;
-		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string tag) => go.tag == tag;
+		public string tag => go.tag;
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public Component GetComponent(Type type) => go.GetComponent(type);
-		public T[] GetComponents<T>() => go.GetComponents<T>();
-		public Component[] GetComponents(Type type) => go.GetComponents(type);
 		public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) => go.GetComponentInChildren(type, includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
 		public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) => go.GetComponentsInParent<T>(includeInactive);
 	}
 
 	public class Behaviour : Component
@@ -33,7 +28,5 @@ namespace UnityEngine
 			get => on;
 			set { if (on == value) return; on = value; Engine.Wake(this); }
 		}
-
-		public bool isActiveAndEnabled => on && go != null && go.activeInHierarchy;
 	}
 }

@@ -13,10 +13,9 @@ namespace Stubs
 {
 	public static partial class Engine
 	{
-		public static float FrameTime { get; set; } = 0.02f;
 		public static bool Building => building > 0;
 		public static Action<string> SceneBuilder { get; set; }
-		public static List<string> BuildScenes { get; set; } = new List<string>();
+		public static List<string> BuildScenes { get; } = new List<string>();
 		public static TextWriter LogWriter { get; set; } = Console.Out;
 		public static List<string> Logs { get; } = new List<string>();
 		public static List<string> Errors { get; } = new List<string>();
@@ -28,13 +27,14 @@ namespace Stubs
 		internal static Scene activeScene = new Scene("", -1);
 		internal static string pendingScene;
 		internal static bool inFixed;
+		const float FrameTime = 0.02f; // one frame, unscaled
 		static int building;
 		static double fixedAccum;
 		static readonly List<UnityEngine.Coroutine> coroutines = new List<UnityEngine.Coroutine>();
-		static readonly List<Invocation> invokes = new List<Invocation>();
+		static readonly List<(MonoBehaviour owner, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
 		static readonly List<(UnityEngine.Object obj, double due)> doomed = new List<(UnityEngine.Object, double)>();
-
-		class Invocation { public MonoBehaviour owner; public string method; public double due; public float rate; }
+		// Enabled before their Start ran, in that order.
+		static readonly List<MonoBehaviour> toStart = new List<MonoBehaviour>();
 
 		// All live scene objects (active or not, DontDestroyOnLoad included, prefabs excluded), in creation order.
 		internal static IEnumerable<GameObject> SceneObjects => objects.Where(g => g.where != Asset).ToArray();
@@ -73,13 +73,14 @@ namespace Stubs
 			inFixed = false;
 			foreach (GameObject g in objects.ToArray())
 				if (g.tr.par == null) DestroyNow(g);
-			objects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear();
+			objects.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear(); toStart.Clear();
 			Physics2D.Clear();
 			pendingScene = null;
 			activeScene = new Scene("", -1);
 			fixedAccum = 0;
 			Time.Clear();
 			Input.Clear();
+			PointerOverUI = QuitRequested = false;
 			Resources.Clear();
 			UnityEngine.Random.InitState(seed);
 			PlayerPrefs.Reload();
@@ -106,18 +107,17 @@ namespace Stubs
 					RunStarts();
 					Pass("FixedUpdate");
 					Physics2D.Step(Time.fixedDeltaTime);
-					Resume(1);
 				}
 				finally { inFixed = false; }
 			}
 			RunStarts();
 			Pass("Update");
-			Resume(0);
+			Resume(false);
 			RunInvokes();
 			Pass("LateUpdate");
 			try { AfterUpdate?.Invoke(); }
 			catch (Exception e) { Debug.LogException(e); }
-			Resume(2);
+			Resume(true);
 			foreach (var d in doomed.ToArray())
 				if (Time.t + 1e-6 >= d.due) { doomed.Remove(d); DestroyNow(d.obj); }
 			if (pendingScene != null) LoadScene(pendingScene);
@@ -148,18 +148,13 @@ namespace Stubs
 			return found.m;
 		}
 
-		internal static bool Has(Component c, string name) => c is MonoBehaviour && Method(c.GetType(), name, out _) != null;
-
-		// Sends a message to a MonoBehaviour; an exception is logged and the caller goes on. An IEnumerator result runs as a coroutine.
+		// Sends a message to a MonoBehaviour that has the method; an exception is logged and the caller goes on.
 		internal static void Send(Component c, string name, object arg = null)
 		{
-			if (!(c is MonoBehaviour b)) return;
+			if (!(c is MonoBehaviour)) return;
 			MethodInfo m = Method(c.GetType(), name, out bool withArg);
 			if (m == null) return;
-			try
-			{
-				if (m.Invoke(c, withArg ? new[] { arg } : null) is IEnumerator e) b.StartCoroutine(e);
-			}
+			try { m.Invoke(c, withArg ? new[] { arg } : null); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
 		}
 
@@ -194,13 +189,18 @@ namespace Stubs
 			if (g.where != Asset && g.activeInHierarchy)
 			{
 				if (!c.awoken) { c.awoken = true; Send(c, "Awake"); }
-				if (b != null && b.on && !b.live && g.activeInHierarchy && !c.destroyed) { b.live = true; Send(c, "OnEnable"); }
+				if (b != null && b.on && !b.live && g.activeInHierarchy && !c.destroyed)
+				{
+					b.live = true;
+					if (b is MonoBehaviour m && !m.started) toStart.Add(m);
+					Send(c, "OnEnable");
+				}
 				else if (b != null && !b.on && b.live) { b.live = false; Send(c, "OnDisable"); }
 			}
 			else
 			{
 				if (b != null && b.live) { b.live = false; Send(c, "OnDisable"); }
-				if (c is MonoBehaviour m && !g.activeInHierarchy) StopCoroutines(m, null);
+				if (!g.activeInHierarchy) StopCoroutines(c);
 			}
 		}
 
@@ -213,21 +213,21 @@ namespace Stubs
 			return list;
 		}
 
+		// Start for those enabled since, including those enabled by a Start.
 		static void RunStarts()
 		{
-			for (int round = 0; round < 10; round++)
+			for (int i = 0; i < toStart.Count; i++)
 			{
-				List<MonoBehaviour> todo = Live().FindAll(b => !b.started);
-				if (todo.Count == 0) return;
-				foreach (MonoBehaviour b in todo)
-					if (b.live && !b.started && !b.destroyed) { b.started = true; Send(b, "Start"); }
+				MonoBehaviour b = toStart[i];
+				if (b.live && !b.started && !b.destroyed) { b.started = true; Send(b, "Start"); }
 			}
+			toStart.Clear();
 		}
 
 		static void Pass(string name)
 		{
 			foreach (MonoBehaviour b in Live())
-				if (b.live && b.started && !b.destroyed && Has(b, name)) Send(b, name);
+				if (b.live && b.started && !b.destroyed) Send(b, name);
 		}
 
 		// ---- destroying ----
@@ -253,7 +253,7 @@ namespace Stubs
 				{
 					objects.Remove(o);
 					o.destroyed = true;
-					foreach (Component c in o.comps) Kill(c);
+					foreach (Component c in o.comps) c.destroyed = true;
 				}
 			}
 			else if (obj is Transform) Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
@@ -263,117 +263,79 @@ namespace Stubs
 				if (c is Behaviour b && b.live) { b.live = false; Send(c, "OnDisable"); }
 				if (c.awoken) Send(c, "OnDestroy");
 				c.go?.comps.Remove(c);
-				Kill(c);
+				c.destroyed = true;
 			}
 			else obj.destroyed = true;
 		}
 
-		static void Kill(Component c)
-		{
-			c.destroyed = true;
-			if (c is MonoBehaviour m)
-			{
-				StopCoroutines(m, null);
-				invokes.RemoveAll(i => i.owner == (object)m);
-			}
-		}
+		// ---- coroutines (they stop when the owner is destroyed or its object deactivated) ----
 
-		// ---- coroutines ----
-
-		internal static UnityEngine.Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method)
+		internal static UnityEngine.Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			if (routine == null) return null;
 			if (!Building && (owner.go == null || owner.go.where == Asset || !owner.go.activeInHierarchy))
 			{
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			var c = new UnityEngine.Coroutine { owner = owner, routine = routine, method = method };
-			c.stack.Push(routine);
+			var c = new UnityEngine.Coroutine { owner = owner, routine = routine };
 			coroutines.Add(c);
 			Advance(c);
 			return c;
 		}
 
-		// Stops the owner's coroutines: all (match null), by routine, Coroutine or method name.
-		internal static void StopCoroutines(MonoBehaviour owner, object match)
+		static void StopCoroutines(Component owner)
 		{
-			foreach (UnityEngine.Coroutine c in coroutines)
-				if (c.owner == (object)owner && (match == null || match == c || match == c.routine || (match is string s && s == c.method)))
-					c.done = true;
+			foreach (UnityEngine.Coroutine c in coroutines) if (c.owner == (object)owner) c.done = true;
 		}
 
-		// Runs a coroutine to its next yield; a yielded IEnumerator runs nested until it ends.
+		// Runs a coroutine to its next yield. A yielded IEnumerator runs in place of its parent, which goes on when it ends.
 		static void Advance(UnityEngine.Coroutine c)
 		{
-			while (!c.done)
+			try
 			{
-				IEnumerator e = c.stack.Peek();
-				bool more;
-				try { more = e.MoveNext(); }
-				catch (Exception ex) { c.done = true; Debug.LogException(ex); return; }
-				if (c.done) return;
-				if (!more)
+				while (true)
 				{
-					c.stack.Pop();
-					if (c.stack.Count > 0) continue;
-					c.done = true;
-					// Whoever waits on this coroutine goes on at once.
-					foreach (UnityEngine.Coroutine waiter in coroutines.ToArray())
-						if (!waiter.done && waiter.wait == c && waiter.owner && waiter.owner.go.activeInHierarchy) Advance(waiter);
-					return;
+					if (!c.routine.MoveNext())
+					{
+						if (c.parents.Count == 0) { c.done = true; return; }
+						c.routine = c.parents.Pop();
+					}
+					else if (c.routine.Current is IEnumerator inner) { c.parents.Push(c.routine); c.routine = inner; }
+					else break;
 				}
-				object y = e.Current;
-				if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
-				c.wait = y;
-				c.frame = Time.frameCount;
-				if (y is WaitForSeconds w) c.until = Time.t + w.seconds;
-				return;
 			}
+			catch (Exception ex) { c.done = true; Debug.LogException(ex); return; }
+			c.wait = c.routine.Current;
+			c.frame = Time.frameCount;
+			if (c.wait is WaitForSeconds w) c.until = Time.t + w.seconds;
 		}
 
-		// phase 0: after Update; 1: after a physics step; 2: end of frame.
-		static void Resume(int phase)
+		// After Update: those waiting for a next frame or for their seconds; at the end of the frame: WaitForEndOfFrame.
+		static void Resume(bool endOfFrame)
 		{
 			foreach (UnityEngine.Coroutine c in coroutines.ToArray())
 			{
 				if (c.done) continue;
 				if (!c.owner || !c.owner.go.activeInHierarchy) { c.done = true; continue; }
-				object w = c.wait;
-				bool ready = phase == 2 ? w is WaitForEndOfFrame
-					: phase == 1 ? w is WaitForFixedUpdate
-					: !(w is WaitForEndOfFrame || w is WaitForFixedUpdate) && Time.frameCount > c.frame
-						&& (w is WaitForSeconds ? Time.t + 1e-6 >= c.until
-							: w is UnityEngine.Coroutine o ? o.done
-							: !(w?.GetType().GetProperty("isDone")?.GetValue(w) is bool done) || done);
-				if (ready) Advance(c);
+				if (endOfFrame ? c.wait is WaitForEndOfFrame
+					: !(c.wait is WaitForEndOfFrame) && Time.frameCount > c.frame && (!(c.wait is WaitForSeconds) || Time.t + 1e-6 >= c.until))
+					Advance(c);
 			}
 			coroutines.RemoveAll(c => c.done);
 		}
 
 		// ---- Invoke ----
 
-		internal static void Invoke(MonoBehaviour owner, string method, float time, float rate)
-		{
-			if (Method(owner.GetType(), method, out _) == null)
-				Debug.LogError("Trying to Invoke method: " + owner.GetType().Name + "." + method + " couldn't be called.");
-			else invokes.Add(new Invocation { owner = owner, method = method, due = Time.t + time, rate = rate });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner, string method) =>
-			invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method) =>
-			invokes.Any(i => i.owner == (object)owner && (method == null || i.method == method));
+		internal static void Invoke(MonoBehaviour owner, string method, float time) => invokes.Add((owner, method, Time.t + time));
 
 		static void RunInvokes()
 		{
-			foreach (Invocation i in invokes.ToArray())
-			{
-				if (!invokes.Contains(i) || Time.t + 1e-6 < i.due) continue;
-				if (i.rate > 0) i.due += i.rate; else invokes.Remove(i);
-				if (i.owner) Send(i.owner, i.method);
-			}
+			foreach (var i in invokes.ToArray())
+				if (Time.t + 1e-6 >= i.due)
+				{
+					invokes.Remove(i);
+					if (i.owner) Send(i.owner, i.method);
+				}
 		}
 	}
 }

@@ -10,17 +10,24 @@ namespace Stubs
 	{
 		static string dataPath;
 
-		// Application.persistentDataPath: env BUBBLES_DATA_DIR, else ~/.local/share/bubbles; created if missing.
+		// Application.persistentDataPath: as set by the host, else env BUBBLES_DATA_DIR, else ~/.local/share/bubbles; created when set.
 		public static string DataPath
 		{
 			get
 			{
-				string path = dataPath ?? Environment.GetEnvironmentVariable("BUBBLES_DATA_DIR");
-				if (string.IsNullOrEmpty(path)) path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "bubbles");
-				Directory.CreateDirectory(path);
-				return path;
+				if (dataPath == null)
+				{
+					string env = Environment.GetEnvironmentVariable("BUBBLES_DATA_DIR");
+					DataPath = string.IsNullOrEmpty(env) ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "bubbles") : env;
+				}
+				return dataPath;
 			}
-			set { dataPath = value; }
+			set
+			{
+				dataPath = value;
+				Directory.CreateDirectory(value);
+				PlayerPrefs.Reload();
+			}
 		}
 
 		// SystemInfo.deviceUniqueIdentifier when set.
@@ -58,7 +65,7 @@ namespace Stubs
 			if (name.Contains('/')) target = GameObject.Find(name);
 			else foreach (GameObject go in SceneObjects) if (go && go.name == name && go.activeInHierarchy && go.GetComponent<Button>()) { target = go; break; }
 			Button b = target ? target.GetComponent<Button>() : null;
-			if (!b || !b.isActiveAndEnabled || !b.IsInteractable()) return false;
+			if (!b || !b.enabled || !b.interactable) return false;
 			try { b.onClick.Invoke(); }
 			catch (Exception e) { Debug.LogException(e); }
 			return true;

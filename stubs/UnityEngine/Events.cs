@@ -11,20 +11,17 @@ namespace UnityEngine.Events
 	[Serializable]
 	public class UnityEvent
 	{
-		List<UnityAction> calls;
-		public void AddListener(UnityAction call) => (calls ??= new List<UnityAction>()).Add(call);
-		public void RemoveListener(UnityAction call) => calls?.Remove(call);
-		public void RemoveAllListeners() => calls?.Clear();
-		public void Invoke() { if (calls != null) foreach (UnityAction a in calls.ToArray()) a(); }
+		// Not readonly: Instantiate copies the listeners, as the ones an Inspector sets.
+		List<UnityAction> calls = new List<UnityAction>();
+		public void AddListener(UnityAction call) => calls.Add(call);
+		public void Invoke() { foreach (UnityAction a in calls.ToArray()) a(); }
 	}
 
 	[Serializable]
 	public class UnityEvent<T0>
 	{
-		List<UnityAction<T0>> calls;
-		public void AddListener(UnityAction<T0> call) => (calls ??= new List<UnityAction<T0>>()).Add(call);
-		public void RemoveListener(UnityAction<T0> call) => calls?.Remove(call);
-		public void RemoveAllListeners() => calls?.Clear();
-		public void Invoke(T0 arg0) { if (calls != null) foreach (UnityAction<T0> a in calls.ToArray()) a(arg0); }
+		List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+		public void AddListener(UnityAction<T0> call) => calls.Add(call);
+		public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in calls.ToArray()) a(arg0); }
 	}
 }

@@ -13,8 +13,6 @@ namespace UnityEngine
 		internal int where = Engine.InScene;
 		internal bool active = true;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -23,18 +21,10 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
-
 		public Transform transform => tr;
-		public GameObject gameObject => this;
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (tr.par == null || tr.par.go.activeInHierarchy);
-		public bool CompareTag(string tag) => this.tag == tag;
 
 		public void SetActive(bool value)
 		{
@@ -53,8 +43,7 @@ namespace UnityEngine
 				return tr;
 			}
 			foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (t != null && GetComponent(t) == null) AddComponent(t);
+				if (GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
 			var c = (Component)Activator.CreateInstance(componentType, true);
 			c.go = this;
 			comps.Add(c);
@@ -70,9 +59,7 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) => comps.FirstOrDefault(type.IsInstanceOfType);
 		public T[] GetComponents<T>() => comps.OfType<T>().ToArray();
-		public Component[] GetComponents(Type type) => comps.Where(type.IsInstanceOfType).ToArray();
 		public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) => GetComponentsInChildren<Component>(includeInactive).FirstOrDefault(type.IsInstanceOfType);
 
 		// Depth first, this object first; without includeInactive inactive objects (and everything under them) are skipped.
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -97,32 +84,21 @@ namespace UnityEngine
 			return default;
 		}
 
-		public T[] GetComponentsInParent<T>(bool includeInactive = false)
-		{
-			var list = new List<T>();
-			for (Transform t = tr; t != null; t = t.par)
-				if (includeInactive || t.go.activeInHierarchy) list.AddRange(t.go.comps.OfType<T>());
-			return list.ToArray();
-		}
-
 		// Active scene objects only; a name with '/' is a path ("/" first: from a root).
 		public static GameObject Find(string name)
 		{
 			if (string.IsNullOrEmpty(name)) return null;
-			int slash = name.IndexOf('/', 1);
-			if (slash < 0) return Engine.SceneObjects.FirstOrDefault(g => g.name == name.TrimStart('/') && g.activeInHierarchy && (name[0] != '/' || g.tr.par == null));
-			string first = name.Substring(0, slash), rest = name.Substring(slash + 1);
+			string[] path = name.TrimStart('/').Split('/', 2);
 			foreach (GameObject g in Engine.SceneObjects)
 			{
-				if (g.name != first.TrimStart('/') || !g.activeInHierarchy || (first[0] == '/' && g.tr.par != null)) continue;
-				Transform t = g.tr.Find(rest);
+				if (g.name != path[0] || !g.activeInHierarchy || (name[0] == '/' && g.tr.par != null)) continue;
+				Transform t = path.Length == 1 ? g.tr : g.tr.Find(path[1]);
 				if (t != null && t.go.activeInHierarchy) return t.go;
 			}
 			return null;
 		}
 
-		public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
+		public static GameObject FindWithTag(string tag) => Engine.SceneObjects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.SceneObjects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 	}
 }

@@ -12,8 +12,6 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		static int ids;
-		int id = ++ids;
 		string nm = "";
 		internal bool destroyed, dying;
 
@@ -25,8 +23,7 @@ namespace UnityEngine
 			set { if (this is Component c && c.go != null) c.go.nm = value; else nm = value; }
 		}
 
-		public int GetInstanceID() => id;
-		public override int GetHashCode() => id;
+		public override int GetHashCode() => base.GetHashCode();
 		public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 
@@ -36,18 +33,10 @@ namespace UnityEngine
 			ReferenceEquals(x, null) || ReferenceEquals(y, null) ? !Alive(x) && !Alive(y) : ReferenceEquals(x, y);
 		public static bool operator !=(Object x, Object y) => !(x == y);
 
-		public static Object Instantiate(Object original) => Clone(original, null, false, null);
-		public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, null);
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Clone(original, parent, instantiateInWorldSpace, null);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, true, (position, rotation));
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Clone(original, parent, true, (position, rotation));
-		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, null);
-		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, null);
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Clone(original, parent, worldPositionStays, null);
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, true, (position, rotation));
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, parent, true, (position, rotation));
+		public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, (position, rotation));
 
-		public static void Destroy(Object obj, float t = 0) { if (obj is Transform) Engine.DestroyNow(obj); else if (obj) Engine.Destroy(obj, t); }
+		public static void Destroy(Object obj, float t = 0) { if (obj) Engine.Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets = false) => Engine.DestroyNow(obj);
 
 		public static void DontDestroyOnLoad(Object target)
@@ -58,34 +47,24 @@ namespace UnityEngine
 			else if (g.where == Engine.InScene) Engine.SetWhere(g, Engine.Kept);
 		}
 
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
-		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-		public static Object[] FindObjectsOfType(Type type) =>
-			Engine.SceneObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps.Cast<Object>().Prepend(g)).Where(type.IsInstanceOfType).ToArray();
+		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
+		public static T[] FindObjectsOfType<T>() where T : Object =>
+			Engine.SceneObjects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps.Cast<Object>().Prepend(g)).OfType<T>().ToArray();
 
 		// ---- Instantiate ----
 
-		static Object Clone(Object original, Transform parent, bool worldSpace, (Vector3 pos, Quaternion rot)? pose)
+		// Copies the whole object (a component's: its object), placed at the pose or where the original is; returns original's copy.
+		static Object Clone(Object original, (Vector3 pos, Quaternion rot)? pose)
 		{
 			if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject src = original as GameObject ?? (original as Component)?.go;
-			if (src == null)
-			{
-				var copy = (Object)original.MemberwiseClone();
-				copy.id = ++ids;
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
+			GameObject src = original as GameObject ?? ((Component)original).go;
 			var map = new Dictionary<Object, Object>();
 			var pairs = new List<(Component from, Component to)>();
 			GameObject root = CopyTree(src, map, pairs);
 			foreach (var (from, to) in pairs) CopyFields(from, to, map, 0);
 			root.name = src.name + "(Clone)";
-			Transform t = root.tr;
-			if (parent != null) t.Attach(parent);
-			if (pose != null) { t.position = pose.Value.pos; t.rotation = pose.Value.rot; }
-			else if (parent == null || worldSpace) { t.position = src.tr.position; t.rotation = src.tr.rotation; }
+			root.tr.lp = pose?.pos ?? src.tr.position;
+			root.tr.lr = pose?.rot ?? src.tr.rotation;
 			Engine.Refresh(root);
 			return map[original];
 		}
@@ -93,13 +72,8 @@ namespace UnityEngine
 		// New objects and components (constructed, field initialisers run, no messages yet), mapped from the originals.
 		static GameObject CopyTree(GameObject s, Dictionary<Object, Object> map, List<(Component, Component)> pairs)
 		{
-			var g = new GameObject(s.name) { tag = s.tag, layer = s.layer };
-			g.active = s.active;
-			if (s.tr is RectTransform sr)
-			{
-				var r = new RectTransform { anchorMin = sr.anchorMin, anchorMax = sr.anchorMax, pivot = sr.pivot, sizeDelta = sr.sizeDelta };
-				g.tr.Replace(r);
-			}
+			var g = new GameObject(s.name) { tag = s.tag, active = s.active };
+			if (s.tr is RectTransform sr) g.tr.Replace(new RectTransform { sizeDelta = sr.sizeDelta });
 			g.tr.lp = s.tr.lp; g.tr.lr = s.tr.lr; g.tr.ls = s.tr.ls;
 			map[s] = g;
 			map[s.tr] = g.tr;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (host, not rebuilt): plain 2D physics — bodies move by their velocity each fixed step,
-// circle and axis-aligned box overlaps send the trigger/collision messages, point queries. No solver (no bounce, no gravity).
+// circle and axis-aligned box overlaps send the trigger/collision messages, a point query. No solver (no bounce, no gravity).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,41 +7,33 @@ using Stubs;
 
 namespace UnityEngine
 {
-	public enum ForceMode2D { Force = 0, Impulse = 1 }
-
+	// Mass 1: a force changes the velocity by force * dt in the next step.
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float angularVelocity, mass = 1, gravityScale = 1;
+		public float angularVelocity;
 		public bool isKinematic;
 		internal Vector2 force;
 
-		public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
+		public void AddForce(Vector2 force)
 		{
-			if (isKinematic) return;
-			if (mode == ForceMode2D.Impulse) velocity += force / mass;
-			else this.force += force;
+			if (!isKinematic) this.force += force;
 		}
 	}
 
 	public class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		public Vector2 offset;
 
 		// The body on this object or the nearest parent.
-		public Rigidbody2D attachedRigidbody
+		internal Rigidbody2D Body()
 		{
-			get
-			{
-				for (Transform t = transform; t != null; t = t.par)
-					if (t.go.GetComponent<Rigidbody2D>() is Rigidbody2D r) return r;
-				return null;
-			}
+			for (Transform t = transform; t != null; t = t.par)
+				if (t.go.GetComponent<Rigidbody2D>() is Rigidbody2D r) return r;
+			return null;
 		}
 
-		internal Vector2 Center => transform.TransformPoint(offset);
-		public bool OverlapPoint(Vector2 point) => Physics2D.Distance(this, point) <= 0;
+		internal Vector2 Center => transform.position;
 	}
 
 	public class CircleCollider2D : Collider2D
@@ -60,39 +52,28 @@ namespace UnityEngine
 	{
 		public Vector2 point { get; internal set; }
 		public Vector2 normal { get; internal set; }
-		public Collider2D collider { get; internal set; }
-		public Collider2D otherCollider { get; internal set; }
 	}
 
-	// Seen by the receiver: collider/gameObject/rigidbody are the other side's; normals point from the other collider toward the receiver.
+	// Seen by the receiver: gameObject/transform are the other collider's; the normal points from the other collider toward the receiver.
 	public class Collision2D
 	{
-		public Collider2D collider { get; internal set; }
-		public Collider2D otherCollider { get; internal set; }
-		public Rigidbody2D rigidbody { get; internal set; }
-		public Rigidbody2D otherRigidbody { get; internal set; }
+		internal Collider2D collider;
 		public GameObject gameObject => collider.gameObject;
 		public Transform transform => collider.transform;
 		public ContactPoint2D[] contacts { get; internal set; }
-		public int contactCount => contacts.Length;
-		public Vector2 relativeVelocity { get; internal set; }
-		public ContactPoint2D GetContact(int index) => contacts[index];
 	}
 
 	public struct RaycastHit2D
 	{
 		public Collider2D collider { get; internal set; }
-		public Vector2 point { get; internal set; }
-		public Vector2 normal { get; internal set; }
-		public float distance { get; internal set; }
 		public Transform transform => collider ? collider.transform : null;
-		public Rigidbody2D rigidbody => collider ? collider.attachedRigidbody : null;
-		public static implicit operator bool(RaycastHit2D hit) => hit.collider;
 	}
 
-	public class Physics2D
+	public static class Physics2D
 	{
-		static Dictionary<(Collider2D, Collider2D), bool> touching = new Dictionary<(Collider2D, Collider2D), bool>();
+		// The pairs overlapping after the last step: whether a trigger is one of them, and each one's body.
+		static Dictionary<(Collider2D a, Collider2D b), (bool trigger, Rigidbody2D ra, Rigidbody2D rb)> touching =
+			new Dictionary<(Collider2D, Collider2D), (bool, Rigidbody2D, Rigidbody2D)>();
 
 		internal static void Clear() => touching.Clear();
 
@@ -106,30 +87,15 @@ namespace UnityEngine
 			return list;
 		}
 
-		// Any direction: the first collider that contains the origin.
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => Raycast(origin, direction, float.PositiveInfinity);
+		// Any direction: the first collider that contains the origin (collider null when none).
+		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) =>
+			new RaycastHit2D { collider = Colliders().FirstOrDefault(c => Contains(c, origin)) };
 
-		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask = -5)
-		{
-			Collider2D c = OverlapPoint(origin);
-			return c ? new RaycastHit2D { collider = c, point = origin, normal = -direction.normalized } : default;
-		}
-
-		public static Collider2D OverlapPoint(Vector2 point) => Colliders().FirstOrDefault(c => Distance(c, point) <= 0);
-		public static Collider2D OverlapCircle(Vector2 point, float radius) => OverlapCircleAll(point, radius).FirstOrDefault();
-		public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) => Colliders().Where(c => Distance(c, point) <= radius).ToArray();
-
-		// Distance from a point to a collider's shape (<= 0 inside).
-		internal static float Distance(Collider2D c, Vector2 p)
+		static bool Contains(Collider2D c, Vector2 p)
 		{
 			Vector2 d = p - c.Center;
-			if (c is CircleCollider2D circle) return d.magnitude - circle.R;
-			if (c is BoxCollider2D box)
-			{
-				Vector2 h = box.Half, o = new Vector2(Math.Max(0, Math.Abs(d.x) - h.x), Math.Max(0, Math.Abs(d.y) - h.y));
-				return o == Vector2.zero ? -1e-3f : o.magnitude;
-			}
-			return float.PositiveInfinity;
+			if (c is CircleCollider2D circle) return d.magnitude <= circle.R;
+			return c is BoxCollider2D box && Math.Abs(d.x) <= box.Half.x && Math.Abs(d.y) <= box.Half.y;
 		}
 
 		// One fixed step: bodies move, then every overlapping pair (at least one with a body) gets Enter/Stay/Exit.
@@ -139,56 +105,48 @@ namespace UnityEngine
 				if (g.activeInHierarchy)
 					foreach (Rigidbody2D rb in g.comps.OfType<Rigidbody2D>().ToArray())
 					{
-						rb.velocity += rb.force / rb.mass * dt;
+						rb.velocity += rb.force * dt;
 						rb.force = Vector2.zero;
 						Transform t = rb.transform;
 						if (rb.velocity.x != 0 || rb.velocity.y != 0) t.position += new Vector3(rb.velocity.x * dt, rb.velocity.y * dt, 0);
 						if (rb.angularVelocity != 0) t.rotation = Quaternion.Euler(0, 0, rb.angularVelocity * dt) * t.rotation;
 					}
-			List<Collider2D> cols = Colliders();
-			var now = new Dictionary<(Collider2D, Collider2D), bool>();
+			var cols = Colliders().Select(c => (c, c.Body())).ToList();
+			var now = new Dictionary<(Collider2D a, Collider2D b), (bool trigger, Rigidbody2D ra, Rigidbody2D rb)>();
 			var found = new List<(Collider2D a, Collider2D b, Vector2 p, Vector2 n)>();
 			for (int i = 0; i < cols.Count; i++)
 				for (int j = i + 1; j < cols.Count; j++)
 				{
-					Collider2D a = cols[i], b = cols[j];
-					Rigidbody2D ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					var (a, ra) = cols[i];
+					var (b, rb) = cols[j];
 					if (ra == (object)rb || !Touch(a, b, out Vector2 p, out Vector2 n)) continue;
-					now[(a, b)] = a.isTrigger || b.isTrigger;
+					now[(a, b)] = (a.isTrigger || b.isTrigger, ra, rb);
 					found.Add((a, b, p, n));
 				}
-			Dictionary<(Collider2D, Collider2D), bool> before = touching;
+			var before = touching;
 			touching = now;
 			foreach (var kv in before)
-				if (!now.ContainsKey(kv.Key)) Notify(kv.Key.Item1, kv.Key.Item2, kv.Value, "Exit", default, default);
+				if (!now.ContainsKey(kv.Key)) Notify(kv.Key.a, kv.Key.b, kv.Value, "Exit", default, default);
 			foreach (var (a, b, p, n) in found)
 				Notify(a, b, now[(a, b)], before.ContainsKey((a, b)) ? "Stay" : "Enter", p, n);
 		}
 
 		// n points from a toward b.
-		static void Notify(Collider2D a, Collider2D b, bool trigger, string stage, Vector2 p, Vector2 n)
+		static void Notify(Collider2D a, Collider2D b, (bool trigger, Rigidbody2D ra, Rigidbody2D rb) k, string stage, Vector2 p, Vector2 n)
 		{
-			string msg = (trigger ? "OnTrigger" : "OnCollision") + stage + "2D";
-			Deliver(a, msg, trigger ? b : (object)Hit(a, b, p, -n, stage == "Exit"), stage == "Exit");
-			Deliver(b, msg, trigger ? a : (object)Hit(b, a, p, n, stage == "Exit"), stage == "Exit");
+			string msg = (k.trigger ? "OnTrigger" : "OnCollision") + stage + "2D";
+			bool exit = stage == "Exit";
+			Deliver(a, k.ra, msg, k.trigger ? b : (object)Hit(b, p, -n, exit), exit);
+			Deliver(b, k.rb, msg, k.trigger ? a : (object)Hit(a, p, n, exit), exit);
 		}
 
-		static Collision2D Hit(Collider2D own, Collider2D other, Vector2 p, Vector2 n, bool exit)
-		{
-			Rigidbody2D ro = own ? own.attachedRigidbody : null, rt = other ? other.attachedRigidbody : null;
-			return new Collision2D
-			{
-				collider = other, otherCollider = own, rigidbody = rt, otherRigidbody = ro,
-				contacts = exit ? new ContactPoint2D[0] : new[] { new ContactPoint2D { point = p, normal = n, collider = other, otherCollider = own } },
-				relativeVelocity = (rt ? rt.velocity : Vector2.zero) - (ro ? ro.velocity : Vector2.zero),
-			};
-		}
+		static Collision2D Hit(Collider2D other, Vector2 p, Vector2 n, bool exit) =>
+			new Collision2D { collider = other, contacts = exit ? new ContactPoint2D[0] : new[] { new ContactPoint2D { point = p, normal = n } } };
 
 		// To every MonoBehaviour on the collider's object and on its body's object.
-		static void Deliver(Collider2D own, string msg, object arg, bool exit)
+		static void Deliver(Collider2D own, Rigidbody2D r, string msg, object arg, bool exit)
 		{
 			if (!own) return;
-			Rigidbody2D r = own.attachedRigidbody;
 			foreach (GameObject g in r && r.go != own.go ? new[] { own.go, r.go } : new[] { own.go })
 				if (g && (exit || g.activeInHierarchy))
 					foreach (Component c in g.comps.ToArray()) Engine.Send(c, msg, arg);

@@ -10,13 +10,11 @@ namespace UnityEngine.SceneManagement
 		internal Scene(string name, int buildIndex) { this.name = name; this.buildIndex = buildIndex; }
 		public string name { get; }
 		public int buildIndex { get; }
-		public bool isLoaded => name != null;
-		public bool IsValid() => name != null;
 	}
 
-	public enum LoadSceneMode { Single = 0, Additive = 1 }
+	public enum LoadSceneMode { Single = 0 }
 
-	public class SceneManager
+	public static class SceneManager
 	{
 		// Raised after a load, once the new scene's objects had Awake/OnEnable (before their Start).
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
@@ -37,7 +35,5 @@ namespace UnityEngine.SceneManagement
 			if (sceneBuildIndex >= 0 && sceneBuildIndex < Engine.BuildScenes.Count) LoadScene(Engine.BuildScenes[sceneBuildIndex]);
 			else Debug.LogError("Cannot load scene: Invalid scene index " + sceneBuildIndex);
 		}
-
-		public static int sceneCountInBuildSettings => Engine.BuildScenes.Count;
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (host, not rebuilt): Time, simulated by Stubs.Engine.Frame (no wall clock).
 namespace UnityEngine
 {
-	public class Time
+	public static class Time
 	{
 		internal static double t, real;
 		internal static float dt, udt;
@@ -10,9 +10,8 @@ namespace UnityEngine
 		public static float time => (float)t;
 		public static float deltaTime => Stubs.Engine.inFixed ? fixedDeltaTime : dt;
 		public static float unscaledDeltaTime => udt;
-		public static float unscaledTime => (float)real;
 		public static float realtimeSinceStartup => (float)real;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime => 0.02f;
 		public static float timeScale { get; set; } = 1;
 		public static int frameCount => frames;
 
@@ -31,7 +30,6 @@ namespace UnityEngine
 			dt = udt = 0;
 			frames = 0;
 			timeScale = 1;
-			fixedDeltaTime = 0.02f;
 		}
 	}
 }
