@@ -1,6 +1,7 @@
 // The host's part: a level scene ("1".."42") as the scene file would hold it, with the game's own components and fields.
 // World: the camera shows x -2.8..2.8 and y -5..5; the gun sits at the bottom, the death line under it. A blank
 // placeholder stands in for every prefab's art.
+using System.Reflection;
 using Stubs;
 using UnityEngine;
 using UnityEngine.Events;
@@ -87,23 +88,17 @@ public static class LevelScene
     // the bubble builder, and the canvas with scores, game over and revive panels, achievement notices and the gun.
     public static GameObject Board()
     {
-        GameObject cam = Obj("Main Camera", null, 0, 0);
-        cam.tag = "MainCamera";
-        cam.transform.position = new Vector3(0, 0, -10);
-        cam.AddComponent<Camera>().orthographicSize = 5;
-        cam.AddComponent<ShakeCamera>();
+        Camera cam = Cam(new Vector3(0, 0, -10));
+        cam.orthographicSize = 5;
+        cam.gameObject.AddComponent<ShakeCamera>();
 
         // Managers first: their instances are read in the other scripts' Awake and OnEnable.
         GameObject logic = Obj("Logic");
         logic.AddComponent<GameDataManager>();
         logic.AddComponent<number>().cantouch = true;
         logic.AddComponent<Ads.TGSDKInit>();
-        if (LevelManager.instance == null) Obj("LevelManager").AddComponent<LevelManager>();
         Obj("BulletProper").AddComponent<BulletProper>();
-        Obj("FingerManager").AddComponent<FingerManager>();
-        GameObject sound = Obj("SoundMananger");
-        sound.AddComponent<AudioSource>();
-        SoundMananger s = sound.AddComponent<SoundMananger>();
+        SoundMananger s = Managers();
         s.BGM = Clip("BGM"); s.GameWin = Clip("GameWin"); s.HitBubble = Clip("HitBubble"); s.HitWall = Clip("HitWall"); s.NormalFire = Clip("NormalFire");
         s.BuilBubble = Clip("BuilBubble"); s.chuantoudan = Clip("chuantoudan"); s.Fail = Clip("Fail"); s.Coins = Clip("Coins");
         Obj("AudioEffects").AddComponent<AudioSource>();
@@ -238,6 +233,25 @@ public static class LevelScene
 
     static AudioClip Clip(string name) => new AudioClip(name);
 
+    // The tagged main camera.
+    public static Camera Cam(Vector3 position)
+    {
+        GameObject cam = Obj("Main Camera");
+        cam.tag = "MainCamera";
+        cam.transform.position = position;
+        return cam.AddComponent<Camera>();
+    }
+
+    // The managers a level and the menu share (LevelManager lives on across scenes); returns the sound manager.
+    public static SoundMananger Managers()
+    {
+        if (LevelManager.instance == null) Obj("LevelManager").AddComponent<LevelManager>();
+        Obj("FingerManager").AddComponent<FingerManager>();
+        GameObject sound = Obj("SoundMananger");
+        sound.AddComponent<AudioSource>();
+        return sound.AddComponent<SoundMananger>();
+    }
+
     public static GameObject Obj(string name, Transform parent = null, float x = 0, float y = 0)
     {
         GameObject g = new GameObject(name);
@@ -262,7 +276,13 @@ public static class LevelScene
         return b;
     }
 
-    // A private serialized field, as the Inspector sets it.
-    static void Set(object target, string field, object value) =>
-        target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
+    // A serialized field, as the Inspector sets it (private ones of base classes included).
+    public static void Set(object target, string field, object value)
+    {
+        for (System.Type t = target.GetType(); ; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null) { f.SetValue(target, value); return; }
+        }
+    }
 }

@@ -31,11 +31,11 @@ public static class LevelTools
 
         Transform bar = Obj("ToolButton", canvas.transform, 0, -4.75f).transform;
         ThunderBirdButton thunder = Tool<ThunderBirdButton>(bar, "ThunderBird", 0, null);
-        Set<ThunderBirdButton>(thunder, "fireButton", fire);
-        Set<ThunderBirdButton>(thunder, "energy", Engine.Prefab("Energy"));
+        Set(thunder, "fireButton", fire);
+        Set(thunder, "energy", Engine.Prefab("Energy"));
         ToolButtonController[] tools = { thunder, Tool<BlackHoleButton>(bar, "BlackHole", 1, blackHole), Tool<PortalButton>(bar, "Hole", 2, portal), Tool<RepulsionButton>(bar, "Repulsion", 3, field) };
-        Set<PowerButton>(Tool<PowerButton>(bar, "Power", 0, null), "fireButton", fire);
-        Set<SliderButton>(Tool<SliderButton>(bar, "Slider", 0, null), "fireButton", fire);
+        Set(Tool<PowerButton>(bar, "Power", 0, null), "fireButton", fire);
+        Set(Tool<SliderButton>(bar, "Slider", 0, null), "fireButton", fire);
         int t = Array.IndexOf(UnlockLevel, level);
         if (t >= 0) UnlockBoard(canvas.transform, tools[t], t);
         ItemBar(canvas.transform, blackHole);
@@ -50,7 +50,7 @@ public static class LevelTools
         Label("Text", Obj("icon", b.transform).transform, "0");
         T tool = b.AddComponent<T>();
         b.GetComponent<Button>().onClick.AddListener(tool.Click);
-        Set<ToolButtonController>(tool, "index", index);
+        Set(tool, "index", index);
         if (tool is ReleaseToolButton release)
         {
             release.ToolObj = toolObj;
@@ -70,15 +70,15 @@ public static class LevelTools
         ToolsUnlcok unlock = t == 3 ? board.AddComponent<RepusionUnlock>() : board.AddComponent<ToolsUnlcok>();
         GameObject panel = Obj("Panel", board.transform);
         Obj("Image", panel.transform).AddComponent<Image>();
-        Set<ToolsUnlcok>(unlock, "image", Obj("icon", Obj("icons", panel.transform).transform).AddComponent<Image>());
-        Set<ToolsUnlcok>(unlock, "icon", Array.ConvertAll(ToolsUnlcok.ToolsName, n => new Sprite { name = n }));
-        Set<ToolsUnlcok>(unlock, "text", Label("Name", panel.transform, ""));
-        Set<ToolsUnlcok>(unlock, "toolButton", tool);
-        Set<ToolsUnlcok>(unlock, "tool", Enum.ToObject(typeof(ToolsUnlcok).GetField("tool", Flags).FieldType, t));
-        Set<ToolsUnlcok>(unlock, "unlockBoard", panel);
+        Set(unlock, "image", Obj("icon", Obj("icons", panel.transform).transform).AddComponent<Image>());
+        Set(unlock, "icon", Array.ConvertAll(ToolsUnlcok.ToolsName, n => new Sprite { name = n }));
+        Set(unlock, "text", Label("Name", panel.transform, ""));
+        Set(unlock, "toolButton", tool);
+        Set(unlock, "tool", Enum.ToObject(typeof(ToolsUnlcok).GetField("tool", BindingFlags.Instance | BindingFlags.NonPublic).FieldType, t));
+        Set(unlock, "unlockBoard", panel);
         GameObject hint = Label("HintText", panel.transform, "Tap the new tool").gameObject;
         hint.SetActive(false);
-        Set<ToolsUnlcok>(unlock, "hintText", hint);
+        Set(unlock, "hintText", hint);
         Btn("UnlockClose", panel.transform, unlock.Close);
         panel.SetActive(false);
         if (t != 3) return;
@@ -87,8 +87,8 @@ public static class LevelTools
         GameObject over = Obj("RepulsionStop", canvas);
         Label("Text", over.transform, "Tap the repulsion field now");
         over.SetActive(false);
-        Set<RepulsionButtonHint>(stop, "hintObj", over);
-        Set<RepulsionButtonHint>(stop, "AttractionButton", tool.transform);
+        Set(stop, "hintObj", over);
+        Set(stop, "AttractionButton", tool.transform);
     }
 
     // The older item bar: nine item buttons (ToolsManager.toolButtons order), four slots, the hint "Tishi", the prefabs
@@ -159,9 +159,4 @@ public static class LevelTools
         g.AddComponent<Rigidbody2D>().isKinematic = true;
         return g;
     }
-
-    const BindingFlags Flags = BindingFlags.Instance | BindingFlags.NonPublic;
-
-    // A private serialized field of class T, as the Inspector sets it.
-    static void Set<T>(T target, string field, object value) => typeof(T).GetField(field, Flags).SetValue(target, value);
 }

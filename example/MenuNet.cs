@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using Stubs;
 using Bubbbbles.Net;
 using static LevelScene;
-using static MenuScene;
 
 public static class MenuNet
 {
@@ -22,8 +21,12 @@ public static class MenuNet
         FeedBackManager manager = feedBack.AddComponent<FeedBackManager>();
         Set(manager, "content", Label("Content", feedBack.transform, ""));
         Set(manager, "email", Label("Email", feedBack.transform, ""));
-        Set(manager, "Succeed", Board("Succeed", feedBack.transform));
-        Set(manager, "Failed", Board("Failed", feedBack.transform));
+        foreach (string n in new[] { "Succeed", "Failed" })
+        {
+            GameObject board = Obj(n, feedBack.transform);
+            board.SetActive(false);
+            Set(manager, n, board);
+        }
         Btn("Commit", feedBack.transform, manager.Commit);
         Btn("FeedBackButton", down.transform.Find("SetPannel"), () => feedBack.SetActive(true));
     }
@@ -53,12 +56,5 @@ public static class MenuNet
         Set(list, "scoreText", scores);
         Set(list, "dateText", dates);
         return rank;
-    }
-
-    static GameObject Board(string name, Transform parent)
-    {
-        GameObject board = Obj(name, parent);
-        board.SetActive(false);
-        return board;
     }
 }

@@ -3,7 +3,6 @@
 // restore, share) that appears after a second; level select: the wheel of the four big levels, then each big
 // level's small levels (1-15, 16-28, 29-33, 34-42). The shop (also the level's "Prefabs/ShopPannel") holds the
 // four tools and the rewarded-video button.
-using System.Reflection;
 using Stubs;
 using UnityEngine;
 using UnityEngine.Events;
@@ -17,9 +16,7 @@ public static class MenuScene
 
     public static void Splash()
     {
-        GameObject cam = Obj("Main Camera");
-        cam.tag = "MainCamera";
-        cam.AddComponent<Camera>();
+        Cam(Vector3.zero);
         GameObject canvas = Obj("Canvas");
         canvas.AddComponent<Canvas>();
         SplashSet splash = canvas.AddComponent<SplashSet>();
@@ -34,19 +31,12 @@ public static class MenuScene
     {
         // Managers first: their instances are read in the other scripts' Awake and OnEnable.
         Obj("GameDataManager").AddComponent<GameDataManager>();
-        if (LevelManager.instance == null) Obj("LevelManager").AddComponent<LevelManager>();
-        Obj("FingerManager").AddComponent<FingerManager>();
-        GameObject sound = Obj("SoundMananger");
-        sound.AddComponent<AudioSource>();
-        SoundMananger s = sound.AddComponent<SoundMananger>();
+        SoundMananger s = Managers();
         s.BGM = new AudioClip("MenuBGM");
         s.MenuButtonClick = new AudioClip("MenuButtonClick");
         s.GameButtonClick = new AudioClip("GameButtonClick");
         // The camera looks at the middle of the 1080 x 1920 canvas; HelpMove takes swipes between world y 956 and 964.
-        GameObject cam = Obj("Main Camera");
-        cam.tag = "MainCamera";
-        cam.transform.position = new Vector3(540, 960, -10);
-        cam.AddComponent<Camera>();
+        Cam(new Vector3(540, 960, -10));
 
         // The moving background: a turning ring, a planet growing in, falling lines.
         GameObject back = Obj("Back");
@@ -297,14 +287,4 @@ public static class MenuScene
     static void OK(this BuyMsg buy) => buy.Get(buy.buyNumText);
 
     static Image Pic(string name, Transform parent) => Obj(name, parent).AddComponent<Image>();
-
-    // A serialized field, as the Inspector sets it (private ones of base classes included).
-    public static void Set(object target, string field, object value)
-    {
-        for (System.Type t = target.GetType(); ; t = t.BaseType)
-        {
-            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (f != null) { f.SetValue(target, value); return; }
-        }
-    }
 }

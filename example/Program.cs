@@ -137,6 +137,7 @@ public static class Program
                 TextMesh t => "\"" + t.text + "\"",
                 Button b => "interactable " + b.interactable,
                 Image i => "sprite " + (i.sprite ? i.sprite.name : "none"),
+                Animator a => "triggers [" + string.Join(", ", a.triggers) + "]",
                 Record r => "life " + r.Life + " of " + r.maxLife,
                 GunController gun => "angle " + g.transform.eulerAngles.z + ", canControll " + gun.canControll,
                 ScoreManager s => "score " + s.GetScoreNumber() + ", coins " + s.GetCoinNumber() + ", bonus stars " + s.stars,

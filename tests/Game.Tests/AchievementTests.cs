@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using AchieveMent;
 using Stubs;
@@ -8,8 +7,6 @@ using Xunit;
 
 public class AchievementTests : TestEnv
 {
-    static GameData Data => GameDataManager.instance.gameData;
-
     // Past the smooth shots, fire up and build the round's first bubble in the shot's way: the shot kills it.
     static void KillTheFirstBubble()
     {
@@ -30,8 +27,7 @@ public class AchievementTests : TestEnv
         GameObject notice = Engine.Find("Achieve");
         Assert.True(notice.activeSelf);
         Assert.Equal("生成一个生命值为5的泡泡，下一发子弹将其消灭", notice.GetComponentInChildren<Text>().text);
-        XmlSaver xs = new XmlSaver();
-        Assert.True(((GameData)xs.DeserializeObject(xs.LoadXML(Path.Combine(dataDir, "game.dat")), typeof(GameData))).Achieve[0]);
+        Assert.True(Saved().Achieve[0]);
         Engine.Run(1);
         Assert.False(notice.activeSelf);
 

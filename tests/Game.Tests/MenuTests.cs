@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using Stubs;
 using UnityEngine;
@@ -9,33 +7,6 @@ using Xunit;
 
 public class MenuTests : TestEnv
 {
-    static GameData Data => GameDataManager.instance.gameData;
-
-    // The menu with a save prepared by `save`, once its bottom bar has appeared (a second after start).
-    internal static void Menu(Action<GameData> save = null)
-    {
-        Engine.LoadScene("Menu");
-        if (save != null)
-        {
-            save(Data);
-            GameDataManager.instance.Save();
-            Engine.LoadScene("Menu");
-        }
-        Engine.Run(1.1f);
-    }
-
-    internal static GameData Saved()
-    {
-        XmlSaver xs = new XmlSaver();
-        return (GameData)xs.DeserializeObject(xs.LoadXML(Path.Combine(Application.persistentDataPath, "game.dat")), typeof(GameData));
-    }
-
-    internal static void Click(string name)
-    {
-        Assert.True(Engine.Click(name), name);
-        Engine.Frame();
-    }
-
     static string Label(string path) => GameObject.Find(path).GetComponent<Text>().text;
     static bool Interactable(string name) => Engine.Find(name).GetComponent<Button>().interactable;
 
@@ -47,6 +18,7 @@ public class MenuTests : TestEnv
         Menu(d => { d.Coins = 1000; d.toolsUnlock[0] = true; });
         Click("Play");
         Assert.Equal("MenuButtonClick", SoundMananger.instance.Audio.played[^1].name);
+        Assert.Equal(new[] { "Disappear", "Fade" }, Engine.Find("Logo").GetComponent<Animator>().triggers);   // the title panel goes
         Click("BigLevel1");
         Assert.True(Engine.Find("Sagittarius").activeInHierarchy);
         Click("Level1");

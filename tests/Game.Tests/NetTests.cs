@@ -8,13 +8,10 @@ using Xunit;
 
 public class NetTests : TestEnv
 {
-    static GameData Data => GameDataManager.instance.gameData;
-
     static void Start(string device)
     {
         Engine.DeviceId = device;
-        Engine.LoadScene("Menu");
-        Engine.Run(1.2f);
+        Menu();
     }
 
     // The bottom bar's Rank button makes a fresh rank canvas; the old one is closed first.
@@ -174,9 +171,9 @@ public class NetTests : TestEnv
         {
             GameObject panel = LevelScene.Obj("VirtualRank");
             VirtualRankList list = panel.AddComponent<VirtualRankList>();
-            foreach (string f in new[] { "rank", "percent", "score" }) MenuScene.Set(list, f, LevelScene.Label(f, panel.transform, ""));
+            foreach (string f in new[] { "rank", "percent", "score" }) LevelScene.Set(list, f, LevelScene.Label(f, panel.transform, ""));
             for (int i = 0; i < 5; i++) labels[i] = LevelScene.Label("Row" + i, panel.transform, "");
-            MenuScene.Set(panel.AddComponent<VirtualRank>(), "score", labels);
+            LevelScene.Set(panel.AddComponent<VirtualRank>(), "score", labels);
         });
         Engine.Frame();
         Assert.Equal(new[] { "3", "50.0%", "500" }, new[] { Engine.Find("rank"), Engine.Find("percent"), Engine.Find("score") }.Select(g => g.GetComponent<Text>().text));

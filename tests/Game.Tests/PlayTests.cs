@@ -4,10 +4,6 @@ using Xunit;
 
 public class PlayTests : TestEnv
 {
-    // A bullet of that type laid on the board, heading at that angle.
-    static Bullet Shoot(BulletType type, float x, float y, float angle) =>
-        Object.Instantiate(GunController.instance.bulletType[(int)type], new Vector3(x, y, 0), Quaternion.Euler(0, 0, angle)).GetComponent<Bullet>();
-
     // MAIN_TEST
 
     [Fact]
@@ -32,11 +28,10 @@ public class PlayTests : TestEnv
         Assert.Equal(30, ScoreManager.instance.GetScoreNumber());
 
         Load("1");                                    // the save was written: a new scene reads it back
-        GameData data = GameDataManager.instance.gameData;
-        Assert.Equal(1, data.MaxLevel);
-        Assert.Equal(30, data.levelScore[0]);
-        Assert.Equal(3, data.levelStar[0]);
-        Assert.True(data.SmallLevelLock[1]);
+        Assert.Equal(1, Data.MaxLevel);
+        Assert.Equal(30, Data.levelScore[0]);
+        Assert.Equal(3, Data.levelStar[0]);
+        Assert.True(Data.SmallLevelLock[1]);
         Assert.Empty(Engine.Errors);
     }
 

@@ -6,11 +6,9 @@ using Stubs;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static MenuTests;
 
 public class RewardTests : TestEnv
 {
-    static GameData Data => GameDataManager.instance.gameData;
     static Button AdsButton => Engine.Find("AdsButton").GetComponent<Button>();
     static string AdsLabel => Engine.Find("AdsButton").GetComponentInChildren<Text>().text;
 

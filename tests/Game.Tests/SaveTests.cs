@@ -15,7 +15,7 @@ public class SaveTests : TestEnv
         Engine.DeviceId = device;
         Engine.LoadScene("Menu");
         Engine.Frame();
-        return GameDataManager.instance.gameData;
+        return Data;
     }
 
     // MAIN_TEST

@@ -1,4 +1,3 @@
-using System.IO;
 using Stubs;
 using UnityEngine;
 using UnityEngine.UI;
@@ -6,8 +5,6 @@ using Xunit;
 
 public class SurvivalTests : TestEnv
 {
-    static GameData Data => GameDataManager.instance.gameData;
-
     // MAIN_TEST
 
     [Fact]
@@ -45,8 +42,7 @@ public class SurvivalTests : TestEnv
         Assert.Equal(6000, bar.value);
         Assert.Equal(GameData.PriceEveryDay.price_2, Data.priceState);
         Assert.Equal(6, Data.survivalScore);
-        XmlSaver xs = new XmlSaver();
-        GameData onDisk = (GameData)xs.DeserializeObject(xs.LoadXML(Path.Combine(dataDir, "game.dat")), typeof(GameData));
+        GameData onDisk = Saved();
         Assert.Equal(16, onDisk.levelScore[42]);
         Assert.Equal(6, onDisk.survivalScore);
         Assert.Equal(GameData.PriceEveryDay.price_2, onDisk.priceState);

@@ -10,17 +10,13 @@ public class ToolsTests : TestEnv
     static GameObject LoadWith(int stock, string level = "1")
     {
         Load("1");
-        GameData data = GameDataManager.instance.gameData;
-        for (int i = 0; i < 4; i++) data.toolsUnlock[i] = true;
-        foreach (var f in typeof(ToolNumber).GetFields()) f.SetValue(data.toolsNumber, stock);
+        for (int i = 0; i < 4; i++) Data.toolsUnlock[i] = true;
+        foreach (var f in typeof(ToolNumber).GetFields()) f.SetValue(Data.toolsNumber, stock);
         GameDataManager.instance.Save();
         return Load(level);
     }
 
     static T Tool<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
-
-    static Bullet Shoot(BulletType type, float x, float y, float angle) =>
-        UnityEngine.Object.Instantiate(GunController.instance.bulletType[(int)type], new Vector3(x, y, 0), Quaternion.Euler(0, 0, angle)).GetComponent<Bullet>();
 
     // MAIN_TEST
 
@@ -54,8 +50,8 @@ public class ToolsTests : TestEnv
         Assert.IsType<ToolReady>(hole.state);
 
         Load("1");
-        Assert.Equal(0, GameDataManager.instance.gameData.toolsNumber.tunshi);
-        Assert.True(GameDataManager.instance.gameData.toolsUnlock[1]);
+        Assert.Equal(0, Data.toolsNumber.tunshi);
+        Assert.True(Data.toolsUnlock[1]);
         Assert.IsType<ToolReady>(Tool<BlackHoleButton>("BlackHole").state);
         Assert.Empty(Engine.Errors);
     }
@@ -178,7 +174,7 @@ public class ToolsTests : TestEnv
         Assert.Null(GameObject.Find("Portals"));
         Assert.IsType<ToolReady>(button.state);
         Load("1");
-        Assert.Equal(1, GameDataManager.instance.gameData.toolsNumber.chuansong);
+        Assert.Equal(1, Data.toolsNumber.chuansong);
     }
 
     [Fact]
@@ -217,9 +213,8 @@ public class ToolsTests : TestEnv
         Assert.True(canvas.transform.Find("ToolsUnlock/Panel").gameObject.activeSelf);
         Assert.False(GunController.instance.canControll);
         Load("1");
-        GameData data = GameDataManager.instance.gameData;
-        Assert.True(data.toolsUnlock[tool]);
-        Assert.Equal(1, typeof(ToolNumber).GetField(stock).GetValue(data.toolsNumber));
+        Assert.True(Data.toolsUnlock[tool]);
+        Assert.Equal(1, typeof(ToolNumber).GetField(stock).GetValue(Data.toolsNumber));
         canvas = Load(level);
         Assert.False(canvas.transform.Find("ToolsUnlock/Panel").gameObject.activeSelf);
         Assert.True(GunController.instance.canControll);
@@ -229,7 +224,7 @@ public class ToolsTests : TestEnv
     public void TheItemBarSpendsOnPressAndGivesBackATimeBombSetOnABubble()
     {
         LoadWith(1);
-        ToolNumber stock = GameDataManager.instance.gameData.toolsNumber;
+        ToolNumber stock = Data.toolsNumber;
         Assert.True(Engine.Click("ItemTunshi"));
         Assert.Equal(0, stock.tunshi);
         Assert.True(GameObject.Find("Tishi").activeSelf);
@@ -244,8 +239,8 @@ public class ToolsTests : TestEnv
         Engine.Run(0.4f);
         Assert.Null(GameObject.Find("TMB(Clone)"));
         Load("1");
-        Assert.Equal(0, GameDataManager.instance.gameData.toolsNumber.tunshi);
-        Assert.Equal(1, GameDataManager.instance.gameData.toolsNumber.dingshi);
+        Assert.Equal(0, Data.toolsNumber.tunshi);
+        Assert.Equal(1, Data.toolsNumber.dingshi);
     }
 
     [Fact]
