@@ -138,6 +138,7 @@ public static class Program
                 Button b => "interactable " + b.interactable,
                 Image i => "sprite " + (i.sprite ? i.sprite.name : "none"),
                 Animator a => "triggers [" + string.Join(", ", a.triggers) + "]",
+                Slider sl => "value " + sl.value + " of " + sl.maxValue,
                 Record r => "life " + r.Life + " of " + r.maxLife,
                 GunController gun => "angle " + g.transform.eulerAngles.z + ", canControll " + gun.canControll,
                 ScoreManager s => "score " + s.GetScoreNumber() + ", coins " + s.GetCoinNumber() + ", bonus stars " + s.stars,

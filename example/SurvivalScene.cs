@@ -27,7 +27,8 @@ public static class SurvivalScene
         d.priceEveryDay = Engine.Prefab("PriceEveryDay");
         d.priceEveryDay.AddComponent<RectTransform>();
         d.priceEveryDay.AddComponent<Slider>();
-        over.AddComponent<Bubbbbles.Net.UpdateMyRank>();
+        // It posts once by itself while firstPlaySurvival is set, so not on every enable too.
+        LevelScene.Set(over.AddComponent<Bubbbbles.Net.UpdateMyRank>(), "PostOnEnable", false);
 
         LevelTools.Build(canvas);
         LevelPause.Build(canvas);
