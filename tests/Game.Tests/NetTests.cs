@@ -65,6 +65,24 @@ public class NetTests : TestEnv
     }
 
     [Fact]
+    public void ARefusedFeedbackShowsFailedAndTheFormSendsAgain()
+    {
+        Start("device-a-000000000000000000000001");
+        Engine.Click("Set");
+        Engine.Click("FeedBackButton");
+        Engine.Click("Commit");
+        Engine.Run(0.1f);
+        Assert.Contains("参数不完整", Engine.Logs);
+        Assert.True(Engine.Find("Failed").activeSelf);
+        Assert.Null(Engine.Find("FeedBack").GetComponent<CommitFeedBack>());
+        Engine.Find("Content").GetComponent<Text>().text = "Hard";
+        Engine.Find("Email").GetComponent<Text>().text = "me@example.org";
+        Engine.Click("Commit");
+        Engine.Run(0.1f);
+        Assert.True(Engine.Find("Succeed").activeSelf);
+    }
+
+    [Fact]
     public void FailedRequestFallsBackToTheLastGoodReply()
     {
         Start("device-a-000000000000000000000001");

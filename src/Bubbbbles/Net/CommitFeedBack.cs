@@ -58,9 +58,23 @@ namespace Bubbbbles.Net
 
         protected override void OnFeedback(object dataObj)
         {
-            // Runs on any reply, including a null one. The manager is told it succeeded no matter
-            // what the server returned.
+            // Runs on any reply that the server took, including a null one.
             feedBack.Success();
+            Destroy(this);
+        }
+
+        /// <summary>
+        /// A refused or failed send tells the manager, which shows its failure board, instead of
+        /// falling back to a cached reply.
+        /// </summary>
+        protected override void FeedbackFunc(WWW www)
+        {
+            if (GetDataFromWWW(www) != null)
+            {
+                base.FeedbackFunc(www);
+                return;
+            }
+            feedBack.False();
             Destroy(this);
         }
 
