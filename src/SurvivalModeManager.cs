@@ -37,8 +37,17 @@ public class SurvivalModeManager : MonoBehaviour
         // Waits a frame, so the gun's own Start has chosen the normal bullet first.
         yield return null;
         GunController.instance.changeType(BulletType.nof);
+        // Subscribed after the tool buttons' OnEnable, so this runs after their ToCommon has
+        // turned the gun normal: the opening stays smooth shot after shot.
+        BulletProper.instance.destroyEvent += ToSmooth;
         yield return new WaitForSeconds(smoothTime);
+        BulletProper.instance.destroyEvent -= ToSmooth;
         GunController.instance.SurvivalTimeOver();
+    }
+
+    void ToSmooth(BulletDestroyMsg msg)
+    {
+        GunController.instance.changeType(BulletType.nof);
     }
 
     IEnumerator LevelUp()

@@ -13,8 +13,12 @@ public class SurvivalTests : TestEnv
         Engine.LoadScene("Survival");
         GunController gun = GunController.instance;
         Engine.Run(1);
+        // A shot in the opening ends with the gun back on the smooth bullet; after smoothTime it is normal.
+        Engine.Tap(S(0, 4));
+        Engine.Run(3);
+        Assert.False(BulletProper.instance.isActive);
         Assert.Same(gun.bulletType[(int)BulletType.nof], gun.bullet);
-        Engine.Run(30);
+        Engine.Run(27);
         Assert.Same(gun.bulletType[(int)BulletType.normal], gun.bullet);
         Assert.Equal(1, Data.survivalLevelCount);
         Data.survivalScore = 5990;
