@@ -157,7 +157,7 @@ public static class LevelScene
         g.Yinxian = Obj("Yinxian", gun.transform);
         g.Yinxian.AddComponent<LineRenderer>();
         g.Yinxian.SetActive(false);
-        g.bulletType = new[] { Shot<NormalBullet>("NormalBullet"), Shot<ThunderBird>("ThunderBird"), Shot<SmoothBullet>("SmoothBullet"), Shot<DamageBullet>("DamageBullet") };
+        g.bulletType = new[] { Shot<NormalBullet>("NormalBullet"), Shot<SmoothBullet>("SmoothBullet"), Shot<DamageBullet>("DamageBullet"), Shot<ThunderBird>("ThunderBird") };
         // Achievement notices, shown one at a time.
         AchieveMent.AchieveList notices = canvas.AddComponent<AchieveMent.AchieveList>();
         GameObject notice = Obj("Achieve", canvas.transform);

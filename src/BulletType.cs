@@ -1,9 +1,9 @@
 /// <summary>
 /// The bullets the gun can load, in the order of GunController.bulletType: the normal shot, the
-/// penetrating ThunderBird ("chuantou"), the smooth shot without friction ("guanghua") and the
-/// double-damage DamageBullet ("dmg2").
+/// smooth shot without friction ("guanghua"), the double-damage DamageBullet ("dmg2") and the
+/// penetrating ThunderBird ("chuantou").
 /// </summary>
 public enum BulletType
 {
-    normal, pen, nof, DMG2
+    normal, nof, DMG2, pen
 }

@@ -114,9 +114,9 @@ public class ThunderBirdButton : ReleaseToolButton
         EnergyDelete();
 
         state.SwitchTo("Forbidden", this);
-        // Stock drops only when the fired bullet is the penetrating one; firing any other bullet
-        // disables the button without using a charge.
-        if (GunController.instance.bullet == GunController.instance.bulletType[(int)BulletType.pen])
+        // Stock drops only when the fired bullet is the fourth entry of bulletType; firing any
+        // other bullet disables the button without using a charge.
+        if (GunController.instance.bullet == GunController.instance.bulletType[3])
             storage--;
     }
 
