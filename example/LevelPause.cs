@@ -16,8 +16,8 @@ public static class LevelPause
         GameObject panel = Obj("Pause", canvas.transform);
         panel.SetActive(false);
         pause p = panel.AddComponent<pause>();
-        // The pause button shows the panel and stops game time; the panel's buttons set it going again.
-        Btn("PauseButton", canvas.transform, () => { panel.SetActive(true); TimeManager.Pause(); });
+        // The pause button shows the panel, which stops game time; the panel's buttons set it going again.
+        Btn("PauseButton", canvas.transform, () => panel.SetActive(true));
         Btn("Back", panel.transform, p.Back);
         Btn("Restart", panel.transform, p.Restart);
         Btn("Menu", panel.transform, p.ReturnMenu);

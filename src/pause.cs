@@ -45,6 +45,7 @@ public class pause : MonoBehaviour
         print(preCanControll);
         
         GunController.instance.canControll = false;
+        TimeManager.Pause();
     }
 
     // Update is called once per frame
