@@ -44,7 +44,7 @@ namespace AchieveMent
         }
 
         /// <summary>
-        /// A failure retries immediately, so the failing score can start a new pair.
+        /// A second score above 600 that misses the pair retries at once, so it can start a new pair.
         /// </summary>
         private void Test(int score)
         {

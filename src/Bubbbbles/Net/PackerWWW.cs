@@ -3,7 +3,7 @@ using System.Text;
 namespace Bubbbbles.Net
 {
     /// <summary>
-    /// Helpers for the request body. Its Decrypt was Albevo.AESCrypt.Decrypt under another name; DataSaver calls that.
+    /// Helpers for the request body.
     /// </summary>
     public static class PackerWWW
     {
