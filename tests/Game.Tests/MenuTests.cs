@@ -13,9 +13,9 @@ public class MenuTests : TestEnv
     // MAIN_TEST
 
     [Fact]
-    public void EnterALevelBuyTwoToolsAndPause()
+    public void PlayOpensTheLevelWheelAndALevel()
     {
-        Menu(d => { d.Coins = 1000; d.toolsUnlock[0] = true; });
+        Menu();
         Click("Play");
         Assert.Equal("MenuButtonClick", SoundMananger.instance.Audio.played[^1].name);
         Assert.Equal(new[] { "Disappear", "Fade" }, Engine.Find("Logo").GetComponent<Animator>().triggers);   // the title panel goes
@@ -24,11 +24,38 @@ public class MenuTests : TestEnv
         Click("Level1");
         Assert.Equal("1", SceneManager.GetActiveScene().name);
         Assert.Equal(1, LevelManager.instance.levelIndex);
+    }
 
+    // MAIN_TEST
+
+    // The pause panel holds a flying shot and sets the volume; Back lets the shot fly on.
+    [Fact]
+    public void ThePauseHoldsTheShotUntilBack()
+    {
+        Load("1");
+        Engine.Tap(S(0, 2.3f));
+        Engine.Run(0.1f);
         Click("PauseButton");
-        Assert.Equal(0, Time.timeScale);
+        Vector3 held = BulletProper.instance.currentBullet.transform.position;
+        Engine.Run(2);
+        Assert.Equal(held, BulletProper.instance.currentBullet.transform.position);
         Engine.Find("Volume").GetComponent<Slider>().value = 0.5f;
         Assert.Equal(0.5f, Engine.Find("AudioEffects").GetComponent<AudioSource>().volume);
+        Click("Back");
+        Engine.Run(0.2f);
+        Assert.False(Engine.Find("Pause").activeSelf);
+        Assert.NotEqual(held, BulletProper.instance.currentBullet.transform.position);
+    }
+
+    // MAIN_TEST
+
+    // The pause panel's Shop: two pierce bullets for 200 coins, saved.
+    [Fact]
+    public void TheShopSellsTwoToolsAndSavesThem()
+    {
+        Menu(d => { d.Coins = 1000; d.toolsUnlock[0] = true; });
+        Load("1");
+        Click("PauseButton");
         Click("Shop");
         Click("BuyThunderBird");
         Click("BuyAdd");
@@ -41,10 +68,6 @@ public class MenuTests : TestEnv
         Click("ShopReturn");
         Engine.Run(0.5f);
         Assert.False(Engine.Find("ShopPannel(Clone)").activeSelf);
-        Assert.Equal(1, Time.timeScale);
-        Click("Back");
-        Engine.Run(0.2f);
-        Assert.False(Engine.Find("Pause").activeSelf);
     }
 
     [Theory]

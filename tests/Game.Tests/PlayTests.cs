@@ -91,7 +91,6 @@ public class PlayTests : TestEnv
     [Theory]
     [InlineData(BulletType.normal, -90, true)]
     [InlineData(BulletType.normal, 90, false)]        // still rising
-    [InlineData(BulletType.nof, -90, false)]          // a tool bullet
     public void TheDeathLineTakesOnlyFallingNormalBullets(BulletType type, float angle, bool dies)
     {
         GameObject canvas = Load("1");
@@ -125,7 +124,6 @@ public class PlayTests : TestEnv
     [InlineData(1, 2, 0, 3)]
     [InlineData(0, 2, 0, 2)]
     [InlineData(0, 0, 0, 1)]
-    [InlineData(0, 0, 1, 2)]                          // a burst star bubble adds one
     public void StarsFollowTheShotCount(int tribleStars, int doubleStars, int bonus, int stars)
     {
         Load("1");

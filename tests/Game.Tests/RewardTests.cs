@@ -15,7 +15,7 @@ public class RewardTests : TestEnv
     // MAIN_TEST
 
     [Fact]
-    public void AnAdGrantsCoinsThenCoolsDownAndASharePaysOncePerDay()
+    public void AnAdGrantsCoinsThenCoolsDownForFiveMinutes()
     {
         Menu();
         Click("Shop");
@@ -40,13 +40,19 @@ public class RewardTests : TestEnv
         Engine.Run(0.6f);
         Assert.True(AdsButton.interactable);
         Assert.Equal("免费金币", AdsLabel);
+    }
 
-        int coins = Data.Coins;
+    // MAIN_TEST
+
+    [Fact]
+    public void AShareFromTheMenuPaysOncePerDay()
+    {
+        Menu();
         ShareSDK.nextPlatform = PlatformType.WeChat;
         Click("Share");
         Click("Share");
-        Assert.Equal(coins + 200, Data.Coins);
-        Assert.Equal(coins + 200, Saved().Coins);
+        Assert.Equal(200, Data.Coins);
+        Assert.Equal(200, Saved().Coins);
     }
 
     [Fact]

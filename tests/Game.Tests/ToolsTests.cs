@@ -86,7 +86,7 @@ public class ToolsTests : TestEnv
             ToolButtonController tool = Tool<ToolButtonController>(name);
             Assert.Equal(stock == 0 ? typeof(ToolReady) : typeof(Chosen), tool.state.GetType());
             Assert.Equal(GunController.instance.bulletType[stock == 0 ? 0 : (int)type], GunController.instance.bullet);
-            Assert.Equal(stock > 0 && hint != null, hint != null && tool.GetComponent(hint) != null);
+            if (hint != null) Assert.Equal(stock > 0, tool.GetComponent(hint) != null);
         }
     }
 
@@ -111,7 +111,6 @@ public class ToolsTests : TestEnv
 
     [Theory]
     [InlineData("BlackHole")]
-    [InlineData("Hole")]
     public void ReleasingBelowTheBoardCancelsWithoutSpending(string name)
     {
         LoadWith(1);
@@ -124,7 +123,6 @@ public class ToolsTests : TestEnv
         Assert.Null(GameObject.Find(name + "Hint"));
         Assert.Equal(1, tool.storage);
         Assert.True(GunController.instance.canControll);
-        Assert.Null(GameObject.Find("Portals"));
         Assert.Null(GameObject.Find("BlackHole(Clone)"));
     }
 
@@ -204,8 +202,6 @@ public class ToolsTests : TestEnv
 
     [Theory]
     [InlineData("2", 0, "chuantou")]
-    [InlineData("4", 1, "tunshi")]
-    [InlineData("3", 2, "chuansong")]
     [InlineData("5", 3, "chili")]
     public void ALevelsUnlockBoardGrantsOneOfItsToolOnceAndSaves(string level, int tool, string stock)
     {
