@@ -36,7 +36,7 @@ public static class MenuNet
     {
         GameObject rank = Engine.Prefab("CanvasRank");
         rank.AddComponent<Canvas>();
-        Set(rank.AddComponent<UpdateMyRank>(), "PostOnEnable", false);
+        rank.AddComponent<UpdateMyRank>();
         GameObject panel = Obj("Panel", rank.transform);
         RankAnim anim = rank.AddComponent<RankAnim>();
         Set(anim, "trans", panel.AddComponent<RectTransform>());

@@ -27,8 +27,7 @@ public static class SurvivalScene
         d.priceEveryDay = Engine.Prefab("PriceEveryDay");
         d.priceEveryDay.AddComponent<RectTransform>();
         d.priceEveryDay.AddComponent<Slider>();
-        // It posts once by itself while firstPlaySurvival is set, so not on every enable too.
-        LevelScene.Set(over.AddComponent<Bubbbbles.Net.UpdateMyRank>(), "PostOnEnable", false);
+        over.AddComponent<Bubbbbles.Net.UpdateMyRank>();
 
         LevelTools.Build(canvas);
         LevelPause.Build(canvas);

@@ -61,10 +61,9 @@ public class GameDataManager : MonoBehaviour {
     {
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            // "#real iOS device"
-            string path = Application.dataPath.Substring(0, Application.dataPath.Length - 5);
-            path = path.Substring(0, path.LastIndexOf('/'));
-            return path + "/Documents";
+            // "#real iOS device": the Documents folder of the app's data container, apart from the
+            // read-only app bundle.
+            return Application.persistentDataPath;
         }
         else
         {

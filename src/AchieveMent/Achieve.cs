@@ -66,7 +66,7 @@ namespace AchieveMent
         private static Achieve1 achieve;
         private Record CurrentBubble;
         /// <summary>
-        /// Set to 2 once the bullet handler has run. Fail reads it to decide whether to
+        /// Set to 2 once the bullet handler is subscribed. Fail reads it to decide whether to
         /// unsubscribe.
         /// </summary>
         private int stage = 1;
@@ -114,6 +114,7 @@ namespace AchieveMent
             else
             {
                 BulletProper.instance.destroyEvent += TestSecond;
+                this.stage = 2;
                 CurrentBubble = BubblesList.instance.curentBubble.GetComponent<Record>();
                 Debug.Log(CurrentBubble.gameObject.transform.position);
             }

@@ -52,7 +52,7 @@ namespace AchieveMent
             if (count > 6)
             {
                 Succeed();
-                
+                return;
             }
             Fail();
         }

@@ -72,8 +72,8 @@ namespace AchieveMent
                 Fail();
                 return;
             }
-            // Fewer than three uses fail; three itself succeeds.
-            if (current < targetUseCount)
+            // Three uses or fewer fail; a fourth succeeds.
+            if (current <= targetUseCount)
             {
                 Fail();
                 return;

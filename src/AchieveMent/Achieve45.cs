@@ -67,6 +67,11 @@ namespace AchieveMent
                     
                 
             }
+            else
+            {
+                // A shot outside the window breaks the run.
+                Fail();
+            }
         }
 
         protected override void Succeed()

@@ -47,6 +47,8 @@ namespace AchieveMent
                 }
                 // Wall clock time, so the span includes any time the game is paused.
                 achieve.beginTime = System.DateTime.Now;
+                // A tracker kept over a reload is already subscribed; it listens once.
+                death.DeathEvent -= achieve.Test;
                 death.DeathEvent += achieve.Test;
 
             }
@@ -59,8 +61,8 @@ namespace AchieveMent
             System.DateTime now = System.DateTime.Now;
             System.TimeSpan timeSpan = now - beginTime;
             Debug.Log("time" + timeSpan.Seconds);
-            // Exclusive bounds on whole seconds: only 50 passes.
-            if (timeSpan.Seconds>timeLimitLow&& timeSpan.Seconds < timeLimitUp)
+            // Exclusive bounds on whole seconds since the start: only 50 passes.
+            if ((int)timeSpan.TotalSeconds>timeLimitLow&& (int)timeSpan.TotalSeconds < timeLimitUp)
             {
                 current++;
                 if (current == 2)

@@ -61,10 +61,11 @@ namespace AchieveMent
                     
             }
             Debug.Log(att);
-            // On the sixth shot, success only if the bubble is gone.
+            // On the sixth shot, success only if the bubble is gone; else the attempt ends.
             if (current == target) 
             {
                 if(!att) Succeed();
+                else Fail();
             }
         }
 

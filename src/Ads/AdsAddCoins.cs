@@ -106,9 +106,10 @@ namespace Ads
         {
             if (timing)
             {
-                timer += Time.fixedDeltaTime;
-                // The label refreshes about twice a second. The remaining time always comes from
-                // the wall clock, so the accumulated timer only paces updates.
+                timer += Time.unscaledDeltaTime;
+                // The label refreshes about twice a second of real time, also while the game is
+                // paused. The remaining time always comes from the wall clock, so the accumulated
+                // timer only paces updates.
                 if(timer > 0.5f)
                 {
                     timer = 0;

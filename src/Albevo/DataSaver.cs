@@ -30,8 +30,9 @@ namespace Albevo
         /// </summary>
         public static void String2Txt(string s, string filePath)
         {
-            // Appends s plus a line break, creating the file if needed. Existing content is never
-            // overwritten.
+            // Appends s plus a line break, creating the file and its folders if needed. Existing
+            // content is never overwritten.
+            CheckAndCreateDirectory(filePath);
             filePath = Application.persistentDataPath + "/" + filePath;
             //如果对应路径文件不存在则创建
             StreamWriter sw;
@@ -58,6 +59,8 @@ namespace Albevo
         public static void CreateFile(string filePath, string content = "")
         {
             // FileMode.Create truncates an existing file, so the file holds only the new content.
+            // Parent folders are created first, as in SaveData.
+            CheckAndCreateDirectory(filePath);
             filePath = Application.persistentDataPath + "/" + filePath;
             //文件流信息
             FileStream sw = new FileStream(filePath, FileMode.Create, FileAccess.Write);
@@ -93,6 +96,7 @@ namespace Albevo
         /// </summary>
         public static void AppendFile(string filePath, string newLine)
         {
+            CheckAndCreateDirectory(filePath);
             filePath = Application.persistentDataPath + "/" + filePath;
             StreamWriter sr;
             FileInfo t = new System.IO.FileInfo(filePath);
@@ -259,10 +263,10 @@ namespace Albevo
             FileStream fs = new FileStream(filePath, FileMode.Open);
             StreamReader sr = new StreamReader(fs, Encoding.UTF8);
 
-            T data = FromJson<T>(sr.ReadToEnd());
-
+            // Closed before parsing, so a bad file does not leave the stream open.
+            string json = sr.ReadToEnd();
             sr.Close();
-            return data;
+            return FromJson<T>(json);
         }
         /// <summary>
         /// 数据转换为二进制
@@ -384,7 +388,7 @@ namespace Albevo
             // throw.
             foreach (var key in dic.Keys)
             {
-                if (dic[key].GetType().ToString() == "Newtonsoft.Json.Linq.JObject")
+                if (dic[key] != null && dic[key].GetType().ToString() == "Newtonsoft.Json.Linq.JObject")
                 {
                     keys.Add(key);
                 }

@@ -37,6 +37,27 @@ public class AchievementTests : TestEnv
         Assert.Equal(1, Data.Achieve.Count(a => a));
     }
 
+    // A second bubble ends Achieve1's attempt: the first one's kill no longer counts.
+    [Fact]
+    public void ASecondBubbleBeforeTheShotEndsStopsAchieve1()
+    {
+        KillTheFirstBubble();
+        Engine.Tap(S(-2, 1));
+        Engine.Run(1.3f);
+        Assert.Single(Object.FindObjectsOfType<Record>());   // the first is gone
+        Assert.False(Data.Achieve[0]);
+    }
+
+    // A large bubble still there on the sixth shot ends Achieve50's attempt, so a later large bubble can start one.
+    [Fact]
+    public void ALargeBubbleAliveOnTheSixthShotEndsAchieve50()
+    {
+        Load("Survival");
+        Achieve50.TryTrigger(0.5f, new GameObject("Large").AddComponent<Survival.SurvivalBubbleAttribute>());
+        for (int i = 0; i < 6; i++) { Bullet b = Shoot(BulletType.nof, 0, -3, 90); Engine.Frame(); b.SendDestroyMsg(); }
+        Assert.DoesNotContain(AchieveList.achieves, a => a is Achieve50);
+    }
+
     [Theory]
     [InlineData(666, 2)]
     [InlineData(665, -1)]

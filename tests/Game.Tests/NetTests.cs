@@ -32,6 +32,7 @@ public class NetTests : TestEnv
         Start("device-a-000000000000000000000001");
         Data.levelScore[42] = 900;
         OpenRank();
+        Assert.Single(Engine.Logs, l => l.Contains("user_score="));
         Assert.Equal(new[] { "1", "100.0%", "900" }, new[] { Text("MyRank"), Text("MyPercent"), Text("MyScore") });
         Start("device-b-000000000000000000000002");
         Data.levelScore[42] = 500;
@@ -112,6 +113,11 @@ public class NetTests : TestEnv
         Data.levelScore[42] = 10;
         OpenRank();
         Assert.Equal(new[] { "1", "100.0%", "10", "300" }, new[] { Text("MyRank"), Text("MyPercent"), Text("MyScore"), Text("Row1/Score") });
+
+        // A new save's best is not uploaded yet: an earlier upload's cached reply does not count.
+        Start("device-b-000000000000000000000002");
+        OpenRank();
+        Assert.True(Data.firstPlaySurvival);
     }
 
     [Fact]
@@ -120,6 +126,7 @@ public class NetTests : TestEnv
         Start("device-a-000000000000000000000001");
         Data.firstPlaySurvival = false;
         OpenRank();
+        Assert.DoesNotContain(Engine.Logs, l => l.Contains("user_score="));
         Assert.Equal("[]", PlayerPrefs.GetString("Net_Bubbbbles.Net.RankList"));
         Assert.Equal("", PlayerPrefs.GetString("Net_Bubbbbles.Net.MyRank", null));
         Assert.Contains("dataobj is null     myrank 45", Engine.Logs);

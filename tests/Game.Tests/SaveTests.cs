@@ -42,13 +42,13 @@ public class SaveTests : TestEnv
     public void EncryptedSaveReadsBackOnlyWithTheSameDeviceKey()
     {
         Engine.DeviceId = "device-aaaaaaaaaaaaaaaaaaaa-1111";
-        DataSaver.EncryptSave(new Record { coins = 42, name = "x" }, "s.dat");
-        Assert.DoesNotContain("coins", File.ReadAllText(Path.Combine(dataDir, "s.dat")));
-        Assert.Equal(42, DataSaver.DecryptLoad<Record>("s.dat").coins);
-        Assert.Equal("x", ((Record)DataSaver.DecryptLoad("s.dat", typeof(Record))).name);
+        DataSaver.EncryptSave(new Record { coins = 42, name = "x" }, "Keys/s.dat");
+        Assert.DoesNotContain("coins", File.ReadAllText(Path.Combine(dataDir, "Keys/s.dat")));
+        Assert.Equal(42, DataSaver.DecryptLoad<Record>("Keys/s.dat").coins);
+        Assert.Equal("x", ((Record)DataSaver.DecryptLoad("Keys/s.dat", typeof(Record))).name);
 
         Engine.DeviceId = "device-bbbbbbbbbbbbbbbbbbbb-2222";
-        Assert.ThrowsAny<CryptographicException>(() => DataSaver.DecryptLoad<Record>("s.dat"));
+        Assert.ThrowsAny<CryptographicException>(() => DataSaver.DecryptLoad<Record>("Keys/s.dat"));
     }
 
     [Fact]
@@ -70,12 +70,13 @@ public class SaveTests : TestEnv
     [Fact]
     public void JsonToDictionariesSplitsNestedObjectsButNotArrays()
     {
-        var dic = DataSaver.JsonToDictionaries("{\"a\":{\"b\":{\"c\":1},\"d\":\"e\"},\"l\":[{\"x\":1}],\"n\":2}");
+        var dic = DataSaver.JsonToDictionaries("{\"a\":{\"b\":{\"c\":1},\"d\":\"e\"},\"l\":[{\"x\":1}],\"n\":2,\"z\":null}");
         var a = Assert.IsType<Dictionary<string, object>>(dic["a"]);
         Assert.Equal(1L, Assert.IsType<Dictionary<string, object>>(a["b"])["c"]);
         Assert.Equal("e", a["d"]);
         Assert.IsType<Newtonsoft.Json.Linq.JArray>(dic["l"]);
         Assert.Equal(2L, dic["n"]);
+        Assert.Null(dic["z"]);
     }
 
     [Theory]

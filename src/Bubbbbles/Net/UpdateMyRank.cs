@@ -25,9 +25,11 @@ namespace Bubbbbles.Net
             }
         }
 
+        /// <summary>
+        /// Posts on enable by the flag alone, whatever PostOnEnable says.
+        /// </summary>
         protected override void OnEnable()
         {
-            base.OnEnable();
             GameDataManager data = GameDataManager.instance;
 
             if (data.gameData.firstPlaySurvival)
@@ -48,11 +50,21 @@ namespace Bubbbbles.Net
             return form;
         }
 
+        /// <summary>
+        /// A failed upload keeps the flag, instead of taking a cached reply from an earlier one.
+        /// </summary>
+        protected override void FeedbackFunc(WWW www)
+        {
+            if (GetDataFromWWW(www) != null)
+                base.FeedbackFunc(www);
+        }
+
         protected override void OnFeedback(object dataObj)
         {
             GameDataManager data = GameDataManager.instance;
 
-            // The flag is cleared after any reply, even a null one, so the upload is not retried.
+            // The flag is cleared after any reply the server took, even a null one, so the upload
+            // is not retried.
             if (data.gameData.firstPlaySurvival)
             {
                 data.gameData.firstPlaySurvival = false;
