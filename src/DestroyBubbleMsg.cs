@@ -22,6 +22,6 @@ public class DestroyBubbleMsg {
 		this.destroyBubbleNumber = destroyBubbleNumber;
 		this.destroyBubbleMaxLife = destroyBubbleMaxLife;
 		this.mutiple = mutiple;
-		this.obstacle = true;
+		this.obstacle = obstacle;
 	}
 }

@@ -13,7 +13,7 @@ public class HelpMove : MonoBehaviour
     private Vector3 startFingerPos;
     private Vector3 nowFingerPos;
     private float xMoveDistance;
-    private bool canMove;
+    private bool canMove = true;
     private int index = 1;
     /// <summary>
     /// The cards sit 1024 units apart, so page n is at -(n-1)*1024; page 3 for example is at -2048.

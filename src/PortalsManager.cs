@@ -59,10 +59,11 @@ public class PortalsManager : MonoBehaviour
     bool Fire;
     public void TriggerAchieve(Portal p,NormalBullet b){
         if(Fire)return;
-        // The first report from a bullet only records it; a second report from a different portal
-        // counts as passing through both, and ToAndBack fires once.
+        // The first report from a bullet records it and its portal; a second report from a
+        // different portal counts as passing through both, and ToAndBack fires once.
         if(!b.Equals(bullet)){
             bullet=b;
+            port=p;
         }
         else{
             if(port==null)

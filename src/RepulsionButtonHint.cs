@@ -38,8 +38,8 @@ public class RepulsionButtonHint : MonoBehaviour {
         RepulsionButton button =  AttractionButton.GetComponent<RepulsionButton>();
         button.ForceUse();
         hintObj.SetActive(true);
-        // Adds a listener on every run, so repeated hints stack OnClick calls.
-        button.GetComponent<Button>().onClick.AddListener(() => {OnClick();} );
+        // OnClick removes this listener, so only the press that ends the hint runs it.
+        button.GetComponent<Button>().onClick.AddListener(OnClick);
         iTween.Pause();
     }
 
@@ -48,6 +48,7 @@ public class RepulsionButtonHint : MonoBehaviour {
     /// </summary>
     void OnClick()
     {
+        AttractionButton.GetComponent<Button>().onClick.RemoveListener(OnClick);
         Time.timeScale = 1;
         hintObj.SetActive(false);
         Destroy(hintObj.transform.Find("Text").gameObject);

@@ -38,8 +38,8 @@ public class ShopItemsMsg : MonoBehaviour {
 
 	public virtual void BuyClick()
 	{
-		// The comparison is strict, so coins exactly equal to the price do not open the buy board.
-		if (coins > price)
+		// Coins equal to the price are enough to open the buy board.
+		if (coins >= price)
 		{
 			BuyBoard.GetComponent<BuyMsg>().Init(this, price);
 			BuyBoard.SetActive(true);		

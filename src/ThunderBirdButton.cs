@@ -58,7 +58,11 @@ public class ThunderBirdButton : ReleaseToolButton
         // Shrinks the charge effect and destroys it only while this tool is chosen and an effect
         // exists.
         if (state is Chosen && ener != null)
-            ener.transform.DOScale(0, 0.5f).OnComplete(() => { Destroy(ener); });
+        {
+            // The shrinking effect itself is destroyed, even if a new touch-down replaced ener.
+            GameObject shrinking = ener;
+            ener.transform.DOScale(0, 0.5f).OnComplete(() => { Destroy(shrinking); });
+        }
     }
 
     private void Down()
@@ -103,8 +107,11 @@ public class ThunderBirdButton : ReleaseToolButton
     {
         BulletProper.instance.fireBulletEvent -= ToForbidden;
         BulletProper.instance.destroyEvent -= ToCommon;
-        // Touch handlers are added in Start but removed here, so re-enabling the object does not
-        // subscribe them again.
+    }
+
+    void OnDestroy()
+    {
+        // Touch handlers are added once in Start, so they stay while the object is only disabled.
         GunController.instance.touchDown -= Down;
         GunController.instance.fireWrong -= EnergyDelete;
     }

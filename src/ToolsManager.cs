@@ -225,9 +225,9 @@ public class ToolsManager : MonoBehaviour {
         {
             if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) || Input.GetMouseButtonDown(0))
             {
-                // The position comes from touch 0 even when the mouse branch of the test fired, so
-                // a mouse click with no touches throws here.
-                Vector2 vector2 = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                // The position is read from Input.mousePosition, which Unity fills from the first
+                // touch on touch devices, so a mouse click places the tool too.
+                Vector2 vector2 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 Vector2 touchPos = new Vector2(vector2.x, vector2.y);
                 RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
                 // A tap that misses or hits anything not tagged "num" keeps the tool armed for the
@@ -282,7 +282,7 @@ public class ToolsManager : MonoBehaviour {
                     if (HoleCount == 0)
                     {
                         HoleCount = 1 + HoleCount;
-                        Vector3 pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                        Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                         // z is -1 so the portals sit in front of the board.
                         pos.z = -1f;
                         Hole1.transform.position = pos;
@@ -292,12 +292,12 @@ public class ToolsManager : MonoBehaviour {
                 }
 
             }
-            else if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended) || Input.GetMouseButtonDown(0))
+            else if ((Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended) || Input.GetMouseButtonUp(0))
             {
                 if (HoleCount == 1)
                 {
                     HoleCount = 1 + HoleCount;
-                    Vector3 pos = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                    Vector3 pos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     pos.z = -1f;
                     Hole2.transform.position = pos;
                     hole2 = Instantiate(Hole2);
@@ -373,7 +373,7 @@ public class ToolsManager : MonoBehaviour {
                     tishi.SetActive(false);
                     // Casting to Vector2 drops the camera's z so the bomb lands on the board
                     // plane; the prefab itself is moved before copying.
-                    Boom.transform.position = (Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                    Boom.transform.position = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     Instantiate(Boom);
                 }
                 Boom_Ready = false;
@@ -409,7 +409,7 @@ public class ToolsManager : MonoBehaviour {
                 else
                 {
                     tishi.SetActive(false);
-                    this.Continue.transform.position = (Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                    this.Continue.transform.position = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     Instantiate(Continue);
                 }
                 Continue_Ready = false;
@@ -445,7 +445,7 @@ public class ToolsManager : MonoBehaviour {
                 else
                 {
                     tishi.SetActive(false);
-                    this.TMB.transform.position = (Vector2)Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
+                    this.TMB.transform.position = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
                     Instantiate(TMB);
                 }
                 TMB_Ready = false;

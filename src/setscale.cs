@@ -91,8 +91,9 @@ public class setscale : MonoBehaviour
 
     private void FireScaleOverEvent()
     {
-        // Stay callbacks repeat every step, so trig limits the event to once per bubble.
-        if (trig) return;
+        // Stay callbacks repeat every step, so trig limits the event to once per bubble, and only
+        // once growth has stopped.
+        if (trig || !col) return;
         trig = true;
         scaleOverMsg.radious = radious;
         if (ScaleOver != null)

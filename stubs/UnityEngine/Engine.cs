@@ -80,7 +80,7 @@ namespace Stubs
 			fixedAccum = 0;
 			Time.Clear();
 			Input.Clear();
-			PointerOverUI = QuitRequested = false;
+			PointerOverUI = QuitRequested = Mouse = false;
 			Resources.Clear();
 			UnityEngine.Random.InitState(seed);
 			PlayerPrefs.Reload();

@@ -34,6 +34,8 @@ namespace Stubs
 		public static string DeviceId { get; set; }
 		// EventSystem.current.IsPointerOverGameObject().
 		public static bool PointerOverUI { get; set; }
+		// The pointer is a mouse: the host's touches drive only the mouse, and there are no touches.
+		public static bool Mouse { get; set; }
 		// Set by Application.Quit().
 		public static bool QuitRequested { get; set; }
 

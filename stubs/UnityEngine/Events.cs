@@ -14,6 +14,7 @@ namespace UnityEngine.Events
 		// Not readonly: Instantiate copies the listeners, as the ones an Inspector sets.
 		List<UnityAction> calls = new List<UnityAction>();
 		public void AddListener(UnityAction call) => calls.Add(call);
+		public void RemoveListener(UnityAction call) => calls.Remove(call);
 		public void Invoke() { foreach (UnityAction a in calls.ToArray()) a(); }
 	}
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (host, not rebuilt): Input (one touch that also drives the mouse, keys), set through Stubs.Engine.
+// Stand-in for the Unity engine (host, not rebuilt): Input (one touch that also drives the mouse, or with Engine.Mouse the mouse alone; keys), set through Stubs.Engine.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -21,10 +21,10 @@ namespace UnityEngine
 		static bool touching;
 		static Touch touch;
 
-		public static int touchCount => touching ? 1 : 0;
+		public static int touchCount => touching && !Stubs.Engine.Mouse ? 1 : 0;
 		public static Touch GetTouch(int index)
 		{
-			if (!touching || index != 0) throw new System.ArgumentException("Index out of bounds.");
+			if (touchCount == 0 || index != 0) throw new System.ArgumentException("Index out of bounds.");
 			return touch;
 		}
 		// The mouse follows the touch: button 0 goes down when it begins and up when it ends; the position stays where it was last.

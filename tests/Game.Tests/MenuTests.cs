@@ -71,9 +71,9 @@ public class MenuTests : TestEnv
     }
 
     [Theory]
-    [InlineData(100, false)]
-    [InlineData(101, true)]
-    public void BuyingNeedsMoreCoinsThanThePrice(int coins, bool opens)
+    [InlineData(99, false)]
+    [InlineData(100, true)]
+    public void BuyingNeedsCoinsForThePrice(int coins, bool opens)
     {
         Menu(d => { d.Coins = coins; d.toolsUnlock[0] = true; });
         Click("Shop");

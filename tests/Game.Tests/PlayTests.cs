@@ -151,4 +151,25 @@ public class PlayTests : TestEnv
         Engine.Run(2);
         Assert.Equal(wins, canvas.transform.Find("Winner").gameObject.activeSelf);
     }
+
+    // A trigger that does not stop growth (a bullet's end point) does not end it early either: the size goes out once grown.
+    [Fact]
+    public void ABubbleReportsItsSizeOnceItStopsGrowing()
+    {
+        Load("1");
+        GameObject end = new GameObject("End") { tag = "Zidanzhongdian" };
+        end.AddComponent<CircleCollider2D>().isTrigger = true;
+        end.AddComponent<Rigidbody2D>().isKinematic = true;
+        end.transform.position = new Vector3(-1.5f, 1, 0);
+        float reported = 0;
+        System.Action<ScaleOverMsg> over = msg => reported = msg.radious;
+        setscale.ScaleOver += over;
+        Engine.Tap(S(0, 2.3f));                        // fire, then build while the shot flies
+        Engine.Run(0.1f);
+        Engine.Tap(S(-1.5f, 1));
+        GameObject bubble = GameObject.Find("Bubble(Clone)");
+        Engine.Run(2);
+        setscale.ScaleOver -= over;
+        Assert.Equal(bubble.transform.localScale.x, reported);
+    }
 }

@@ -139,9 +139,15 @@ public class ToolsTests : TestEnv
         Assert.Equal(0, button.storage);
         Assert.IsType<Chosen>(button.state);           // while the pair lives
 
+        int trips = 0;
+        PortalsManager.ToAndBack = () => trips++;
         Bullet shot = Shoot(BulletType.normal, -1.5f, 0, 90);
         Engine.Frame(); Engine.Frame();
         Assert.True(shot.transform.position.x > 1.4f);  // entered the first, came out of the second
+        Portal second = GameObject.Find("Portals").GetComponentsInChildren<Portal>().First(p => p.transform.position.x > 0);
+        second.parent.TriggerAchieve(second, (NormalBullet)shot);   // and back in through the second
+        PortalsManager.ToAndBack = null;
+        Assert.Equal(1, trips);
         Engine.Run(2.5f);                              // shot 1
         Shoot(BulletType.DMG2, 0, -3, 100);
         Engine.Run(2.5f);                              // a tool shot is not counted
@@ -198,6 +204,50 @@ public class ToolsTests : TestEnv
         Assert.Equal(0, BubblesList.instance.BubbleBuiltNumber);
         Engine.Run(3);
         Assert.IsType<Forbidden>(button.state);
+    }
+
+    // Level 5's board hands out repulsion, and the next shot waits for the button; later presses only use the tool.
+    [Fact]
+    public void TheRepulsionHintHoldsOneShotUntilTheButtonIsPressed()
+    {
+        Load("5");
+        Assert.True(Engine.Click("UnlockClose"));
+        Engine.Run(1.5f);
+        Engine.Tap(S(-2, 0));
+        Engine.Run(0.2f);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(Engine.Click("Repulsion"));
+        Engine.Frame();
+        Assert.Equal(0.125f, Time.timeScale);
+        Assert.False(Engine.Find("RepulsionStop").activeSelf);
+        Engine.PointerOverUI = true;
+        Engine.Tap(S(1, 2));
+        Engine.PointerOverUI = false;
+        Engine.Run(3);
+
+        Tool<RepulsionButton>("Repulsion").storage = 1;
+        Engine.Tap(S(-2, 0));
+        Engine.Run(0.2f);
+        Assert.True(Engine.Click("Repulsion"));
+        Engine.Frame();
+        Assert.Equal(0.125f, Time.timeScale);
+        Assert.Empty(Engine.Errors);
+    }
+
+    // With a mouse and no touches, each item of the bar is placed where the button goes down (a portal pair: down and up).
+    [Theory]
+    [InlineData("ItemTunshi", "BlackHole(Clone)")]
+    [InlineData("ItemBoom", "Boom(Clone)")]
+    [InlineData("ItemDianchang", "Continue(Clone)")]
+    [InlineData("ItemDingshi", "TMB(Clone)")]
+    [InlineData("ItemChuansong", "HoleManager(Clone)")]
+    public void AMouseClickPlacesTheItem(string item, string placed)
+    {
+        LoadWith(1);
+        Engine.Mouse = true;
+        Assert.True(Engine.Click(item));
+        Engine.Drag(S(1.6f, 0.3f), S(-1.5f, -1.5f), 5);   // from Bubble1
+        Assert.NotNull(GameObject.Find(placed));
     }
 
     [Theory]
