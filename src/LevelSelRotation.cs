@@ -140,7 +140,7 @@ public partial class LevelSelRotation : MonoBehaviour
         Vector3 eu = new Vector3(transform.localRotation.eulerAngles.x, transform.localRotation.eulerAngles.y, angle);
         transform.rotation = Quaternion.Slerp(transform.localRotation, Quaternion.Euler(eu), Time.deltaTime * toFirmAngleSpeed);
 
-        if (Mathf.Abs(angle - transform.localRotation.eulerAngles.z) < 2f)
+        if (Mathf.Abs(Mathf.DeltaAngle(angle, transform.localRotation.eulerAngles.z)) < 2f)
         {
             isClicked = false;
         }

@@ -174,6 +174,7 @@ namespace UnityEngine
 		public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float Repeat(float t, float length) => Clamp(t - (float)Math.Floor(t / length) * length, 0, length);
+		public static float DeltaAngle(float current, float target) => Repeat(target - current + 180, 360) - 180;
 	}
 
 	public struct Color
