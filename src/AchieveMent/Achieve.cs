@@ -339,7 +339,7 @@ namespace AchieveMent
                 current += 1;
                 // The second matching score unlocks the challenge. A non-matching score in between
                 // ends the streak.
-                if (current == 2)
+                if (current == target)
                 {
                     Succeed();
                 }
@@ -544,7 +544,7 @@ namespace AchieveMent
             if (msg.closeToDeath)
             {
                 current += 1;
-                if (current == 2)
+                if (current == target)
                 {
                     Succeed();
                 }
@@ -769,7 +769,7 @@ namespace AchieveMent
             else
             {
                 current++;
-                if(current == 4)
+                if(current == target)
                 {
                     Succeed();
                 }
@@ -902,13 +902,13 @@ namespace AchieveMent
                 return;
             }
             // A count of 2 or less fails, so each shot has to reach 3 or more.
-            if (count <= 2)
+            if (count <= targetDestroNumber)
             {
                 Fail();
                 return;
             }
             current++;
-            if (current == 3)
+            if (current == targetFireCount)
             {
                 Succeed();
             }
@@ -1382,13 +1382,13 @@ namespace AchieveMent
                 Fail();
                 return;
             }
-            if (count != 2)
+            if (count != targetDestroNumber)
             {
                 Fail();
                 return;
             }
             current++;
-            if (current == 4)
+            if (current == targetFireCount)
             {
                 Succeed();
             }
@@ -1454,13 +1454,13 @@ namespace AchieveMent
                 Fail();
                 return;
             }
-            if (count != 4)
+            if (count != targetDestroNumber)
             {
                 Fail();
                 return;
             }
             current++;
-            if (current == 2)
+            if (current == targetFireCount)
             {
                 Succeed();
             }
