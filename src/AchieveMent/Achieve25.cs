@@ -51,7 +51,7 @@ namespace AchieveMent
         private void Test(int count)
         {
             // Exactly six; five or seven both fail this attempt.
-            if (count == 6)
+            if (count == target)
             {
                 Succeed();
                 return;

@@ -49,7 +49,7 @@ namespace AchieveMent
         {
             Debug.Log(count);
             // Strictly greater: seven or more bounces count, six does not.
-            if (count > 6)
+            if (count > target)
             {
                 Succeed();
                 return;
