@@ -58,12 +58,12 @@ namespace AchieveMent
 
                 // Reads element 0 only after the count check, so an empty list is reached only if
                 // number exceeds the list size.
-                int lastNumber = BubblesList.instance.bubbblesLife[0];
+                int firstLife = BubblesList.instance.bubbblesLife[0];
                 Debug.Log(BubblesList.instance.bubbblesLife[0]);
                 for (int i = 1; i < BubblesList.instance.bubbblesLife.Count; i++)
                 {
                     Debug.Log(BubblesList.instance.bubbblesLife[i]);
-                    if (lastNumber != BubblesList.instance.bubbblesLife[i])
+                    if (firstLife != BubblesList.instance.bubbblesLife[i])
                     {
                         Fail();
                         return;
