@@ -54,7 +54,7 @@ namespace AchieveMent
             {
                 current++;
                 // Second qualifying game in a row succeeds.
-                if (current == 2)
+                if (current == target)
                 {
                     Succeed();
                 }

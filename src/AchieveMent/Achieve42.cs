@@ -53,7 +53,7 @@ namespace AchieveMent
             if (score >= achiveScoreNumberLow && score <= achiveScoreNumberUp)
             {
                 current++;
-                if (current == 2)
+                if (current == target)
                 {
                     Succeed();
                 }

@@ -53,13 +53,13 @@ namespace AchieveMent
                 return;
             }
             // Three or fewer fails; each shot needs at least four.
-            if (count <= 3)
+            if (count <= targetDestroNumber)
             {
                 Fail();
                 return;
             }
             current++;
-            if (current == 3)
+            if (current == targetFireCount)
             {
                 Succeed();          
             }
