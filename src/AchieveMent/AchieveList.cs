@@ -71,13 +71,13 @@ namespace AchieveMent
         {
             if (instance != null)
             {
-                AchieveBoard achieve = new AchieveBoard(contex);
-                instance.boards.Add(achieve);
+                AchieveBoard board = new AchieveBoard(contex);
+                instance.boards.Add(board);
                 // A count of 1 means no notice is on screen, so this starts the chain. When more
                 // are already queued, the running Show picks them up in order.
                 if (instance.achieveQueueCount == 1)
                 {
-                    instance.StartCoroutine(instance.Show(achieve));
+                    instance.StartCoroutine(instance.Show(board));
                 }
             }
         }
@@ -95,13 +95,13 @@ namespace AchieveMent
         /// The board is removed only after its display time, so the queue count stays above zero
         /// while a notice is shown.
         /// </summary>
-        IEnumerator Show(AchieveBoard achieve)
+        IEnumerator Show(AchieveBoard board)
         {
             AchieveObj.SetActive(true);
-            contex.text = achieve.text;
+            contex.text = board.text;
             yield return new WaitForSeconds(showTime);
             AchieveObj.SetActive(false);
-            boards.Remove(achieve);
+            boards.Remove(board);
             if (achieveQueueCount > 0)
             {
                 // Shows the next queued notice, which keeps notices first in, first out.
