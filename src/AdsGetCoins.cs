@@ -10,8 +10,8 @@ public class AdsGetCoins : MonoBehaviour
     /// </summary>
     public static void Instance(GameObject obj, int number)
     {
-        GameObject a = Instantiate(obj);
-        a.GetComponent<AdsGetCoins>().text.text = number.ToString();
+        GameObject popup = Instantiate(obj);
+        popup.GetComponent<AdsGetCoins>().text.text = number.ToString();
     }
     
 }

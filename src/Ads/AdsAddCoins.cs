@@ -162,16 +162,16 @@ namespace Ads
             System.Random r = new System.Random();
             // Next(1, 100) yields 1..99. That gives 600 for 35 of 99 values, 720 for 30, 888 for
             // 20 and 1000 for 14.
-            int num = r.Next(1, 100);
-            if (num <= 35)
+            int roll = r.Next(1, 100);
+            if (roll <= 35)
             {
                 return 600;
             }
-            else if (num <= 65)
+            else if (roll <= 65)
             {
                 return 720;
             }
-            else if (num <= 85)
+            else if (roll <= 85)
             {
                 return 888;
             }
