@@ -44,7 +44,7 @@ namespace Albevo
 
             // Input must be Base64 produced by Encrypt with the same key and IV. Bad Base64 throws
             // FormatException, and a wrong key normally fails on padding.
-            byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
+            byte[] toDecryptArray = Convert.FromBase64String(toDecrypt);
 
             RijndaelManaged rDel = new RijndaelManaged();
 
@@ -55,8 +55,8 @@ namespace Albevo
             rDel.Padding = PaddingMode.PKCS7;
 
             ICryptoTransform cTransform = rDel.CreateDecryptor();
-            byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0,
-              toEncryptArray.Length);
+            byte[] resultArray = cTransform.TransformFinalBlock(toDecryptArray, 0,
+              toDecryptArray.Length);
 
             return UTF8Encoding.UTF8.GetString(resultArray);
 
