@@ -36,16 +36,16 @@ namespace Albevo
             filePath = Application.persistentDataPath + "/" + filePath;
             //如果对应路径文件不存在则创建
             StreamWriter sw;
-            FileInfo t = new System.IO.FileInfo(filePath);
-            if (!t.Exists)
+            FileInfo fileInfo = new System.IO.FileInfo(filePath);
+            if (!fileInfo.Exists)
             {
                 //如果此文件不存在则创建
-                sw = t.CreateText();
+                sw = fileInfo.CreateText();
             }
             else
             {
                 //如果此文件存在则打开
-                sw = t.AppendText();
+                sw = fileInfo.AppendText();
             }
             //写入
             sw.WriteLine(s);
@@ -63,12 +63,12 @@ namespace Albevo
             CheckAndCreateDirectory(filePath);
             filePath = Application.persistentDataPath + "/" + filePath;
             //文件流信息
-            FileStream sw = new FileStream(filePath, FileMode.Create, FileAccess.Write);
+            FileStream fs = new FileStream(filePath, FileMode.Create, FileAccess.Write);
             // Encoding.Default depends on the platform, while ReadFile decodes UTF-8. ASCII text,
             // such as the Base64 from EncryptSave, reads back the same either way.
             byte[] bytes = Encoding.Default.GetBytes(content);
-            sw.Write(bytes, 0, bytes.Length);
-            sw.Close();
+            fs.Write(bytes, 0, bytes.Length);
+            fs.Close();
         }
         /// <summary>
         /// 读取文本
@@ -98,21 +98,21 @@ namespace Albevo
         {
             CheckAndCreateDirectory(filePath);
             filePath = Application.persistentDataPath + "/" + filePath;
-            StreamWriter sr;
-            FileInfo t = new System.IO.FileInfo(filePath);
-            if (!t.Exists)
+            StreamWriter sw;
+            FileInfo fileInfo = new System.IO.FileInfo(filePath);
+            if (!fileInfo.Exists)
             {
                 //如果此文件不存在则创建
-                sr = t.CreateText();
+                sw = fileInfo.CreateText();
             }
             else
             {
                 //如果此文件存在则打开
-                sr = t.AppendText();
+                sw = fileInfo.AppendText();
             }
             //以行的形式写入信息
-            sr.WriteLine(newLine);
-            sr.Close();
+            sw.WriteLine(newLine);
+            sw.Close();
         }
         /// <summary>
         /// 删除一个文件
@@ -141,8 +141,8 @@ namespace Albevo
             //判断文件夹是否存在
             if (Directory.Exists(dirPath))
             {
-                string[] s = GetFileNamesInDirectory(dir);    //找出 文件夹中的所有文件
-                foreach (string file in s)
+                string[] files = GetFileNamesInDirectory(dir);    //找出 文件夹中的所有文件
+                foreach (string file in files)
                 {
                     // No separator is inserted, so dirPath must end in "/", as "Data/" does. Only
                     // files directly inside are removed; subfolders and the folder itself remain.
@@ -180,15 +180,15 @@ namespace Albevo
             }
             string[] ss = filePath.Split('/');
             int n = ss.Length - 1;
-            string temp = string.Empty;
+            string dir = string.Empty;
             for (int i = 0; i < n; i++)
             {
-                temp += ss[i];
-                if (!Directory.Exists(Application.persistentDataPath + "/" + temp))
+                dir += ss[i];
+                if (!Directory.Exists(Application.persistentDataPath + "/" + dir))
                 {
-                    Directory.CreateDirectory(Application.persistentDataPath + "/" + temp);
+                    Directory.CreateDirectory(Application.persistentDataPath + "/" + dir);
                 }
-                temp += "/";
+                dir += "/";
             }
             return false;
         }
@@ -418,27 +418,27 @@ namespace Albevo
             // The key is the first 16 characters and the IV the last 16 of the device identifier,
             // so it must be at least 16 characters long. For an ASCII identifier that gives 16
             // bytes each, which means AES-128.
-            string nickName = SystemInfo.deviceUniqueIdentifier;
-            CreateFile(filePath, AESCrypt.Encrypt(jsonData, nickName.Substring(0, 16), nickName.Substring(nickName.Length - 16, 16)));
+            string deviceId = SystemInfo.deviceUniqueIdentifier;
+            CreateFile(filePath, AESCrypt.Encrypt(jsonData, deviceId.Substring(0, 16), deviceId.Substring(deviceId.Length - 16, 16)));
         }
 
 
         public static T DecryptLoad<T>(string filePath)
         {
-            string jsonData = ReadFile(filePath);
-            string nickName = SystemInfo.deviceUniqueIdentifier;
+            string encrypted = ReadFile(filePath);
+            string deviceId = SystemInfo.deviceUniqueIdentifier;
             // Key and IV are derived exactly as in EncryptSave.
-            string temp = AESCrypt.Decrypt(jsonData,
-nickName.Substring(0, 16), nickName.Substring(nickName.Length - 16, 16));
-            return FromJson<T>(temp);
+            string json = AESCrypt.Decrypt(encrypted,
+deviceId.Substring(0, 16), deviceId.Substring(deviceId.Length - 16, 16));
+            return FromJson<T>(json);
         }
         public static object DecryptLoad(string filePath, Type dataType)
         {
-            string jsonData = ReadFile(filePath);
-            string nickName = SystemInfo.deviceUniqueIdentifier;
-            string temp = AESCrypt.Decrypt(jsonData,
-nickName.Substring(0, 16), nickName.Substring(nickName.Length - 16, 16));
-            return FromJson(temp, dataType);
+            string encrypted = ReadFile(filePath);
+            string deviceId = SystemInfo.deviceUniqueIdentifier;
+            string json = AESCrypt.Decrypt(encrypted,
+deviceId.Substring(0, 16), deviceId.Substring(deviceId.Length - 16, 16));
+            return FromJson(json, dataType);
         }
 
 
