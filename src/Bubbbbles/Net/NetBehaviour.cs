@@ -73,8 +73,7 @@ namespace Bubbbbles.Net
             // An empty string and "[]" count as no data.
             if (dataJson != null && dataJson != string.Empty && dataJson!="[]")
             {
-                var dataObj = Albevo.DataSaver.FromJson(dataJson, DataType);
-                return dataObj;
+                return Albevo.DataSaver.FromJson(dataJson, DataType);
             }
             print(123123);
             return null;
