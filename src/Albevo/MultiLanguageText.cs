@@ -27,8 +27,8 @@ namespace Albevo
             if (text == null)
             {
                 text = GetComponent<Text>();
-                string tt = text.text;
-                isChinese = (!string.IsNullOrEmpty(tt)) && (tt[0] >= 128);
+                string initialText = text.text;
+                isChinese = (!string.IsNullOrEmpty(initialText)) && (initialText[0] >= 128);
                 text.text = string.Empty;
             }
         }

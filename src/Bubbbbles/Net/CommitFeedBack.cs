@@ -83,10 +83,10 @@ namespace Bubbbbles.Net
         /// <summary>
         /// A new component is added on every call, so two quick calls make two separate posts.
         /// </summary>
-        public static void Commit(FeedBackManager obj,string content,string email)
+        public static void Commit(FeedBackManager manager,string content,string email)
         {
-            CommitFeedBack child= obj.gameObject.AddComponent<CommitFeedBack>();
-            child.feedBack = obj;
+            CommitFeedBack child= manager.gameObject.AddComponent<CommitFeedBack>();
+            child.feedBack = manager;
             child.content = content;
             child.email = email;
             child.Post();

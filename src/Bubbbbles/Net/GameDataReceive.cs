@@ -110,10 +110,10 @@ namespace Bubbbbles.Net
             form.AddField("user_id", SystemInfo.deviceUniqueIdentifier);
 
             // The user_id is sent both as a form field and inside the JSON body.
-            string chileJson = data.ToString();
-            form.AddField("game_data", chileJson);
+            string gameDataJson = data.ToString();
+            form.AddField("game_data", gameDataJson);
 
-            Debug.Log(chileJson);
+            Debug.Log(gameDataJson);
             return form;
         }
 
