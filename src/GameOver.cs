@@ -52,8 +52,8 @@ public class GameOver : MonoBehaviour {
 			if(b.bulletDesroyMsg.toolBullet)
 				return;
 			b.bulletDesroyMsg.passOrDie = true;
-			GameObject clone =(GameObject.Instantiate (effect)) as GameObject;
-			GameObject boom = Instantiate(BoomEffect) as GameObject;//炸弹紫色爆炸效果
+			GameObject clone =GameObject.Instantiate (effect);
+			GameObject boom = Instantiate(BoomEffect);//炸弹紫色爆炸效果
             boom.transform.position = BulletProper.instance.currentBullet.transform.position;
 			
 			Camera.main.GetComponent<ShakeCamera> ().isshakeCamera = true;

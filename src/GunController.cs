@@ -97,13 +97,13 @@ public partial class GunController : MonoBehaviour {
         {
             Yinxian.SetActive(true);
             gposition = transform.position;
-            Vector3 v3 = mposition - gposition;
+            Vector3 toFinger = mposition - gposition;
 
             // 通过向量夹角公式求角度
-            float r = Vector3.Angle(v3, Vector3.right);
-            if (r > 30.0f && r < 150.0f)
+            float angle = Vector3.Angle(toFinger, Vector3.right);
+            if (angle > 30.0f && angle < 150.0f)
             {
-                transform.rotation = Quaternion.Euler(0, 0, r);
+                transform.rotation = Quaternion.Euler(0, 0, angle);
             }
         }
     }
@@ -135,8 +135,8 @@ public partial class GunController : MonoBehaviour {
         ChangeState(false);
         Yinxian.SetActive(false);
         // Resources.Load needs a sprite named "fire" in a Resources folder.
-        button.GetComponent<Image>().sprite = Resources.Load<Sprite>("fire") as Sprite;
-        GameObject clone =(GameObject.Instantiate(bullet, bulletSpawn.transform.position, bulletSpawn.transform.rotation)) as GameObject;
+        button.GetComponent<Image>().sprite = Resources.Load<Sprite>("fire");
+        GameObject clone =GameObject.Instantiate(bullet, bulletSpawn.transform.position, bulletSpawn.transform.rotation);
 		clone.GetComponent<Bullet> ().autoFire = autoFire;
         }
     }

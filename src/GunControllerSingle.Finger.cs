@@ -9,8 +9,8 @@ public partial class GunControllerSingle
     {
         mposition = Camera.main.ScreenToWorldPoint(e.Position);
         gposition = transform.position;
-        float r = Vector3.Angle(mposition - gposition, Vector3.right);
-        if (r > 30.0f && r < 150.0f)
-            transform.rotation = Quaternion.Euler(0, 0, r);
+        float angle = Vector3.Angle(mposition - gposition, Vector3.right);
+        if (angle > 30.0f && angle < 150.0f)
+            transform.rotation = Quaternion.Euler(0, 0, angle);
     }
 }
