@@ -149,12 +149,12 @@ public partial class LevelSelRotation : MonoBehaviour
     public void ToProperPos()
     {
         // Rounds levelsP's z to the nearest multiple of onceRotateAngle. For example, z 47 with a
-        // step of 30 gives temp 1 and up 1.57, so the target is 60.
-        int temp = (int) (levelsP.localRotation.eulerAngles.z / onceRotateAngle);
-        float up = levelsP.localRotation.eulerAngles.z / onceRotateAngle;
-        int temp1 = up > temp + 0.5f ? 1 : 0;
-        int a = ((int) (levelsP.localRotation.eulerAngles.z / onceRotateAngle) + temp1) * onceRotateAngle;
-        Vector3 eu = new Vector3(transform.localRotation.eulerAngles.x, transform.localRotation.eulerAngles.y, a);
+        // step of 30 gives wholeSteps 1 and steps 1.57, so the target is 60.
+        int wholeSteps = (int) (levelsP.localRotation.eulerAngles.z / onceRotateAngle);
+        float steps = levelsP.localRotation.eulerAngles.z / onceRotateAngle;
+        int roundUp = steps > wholeSteps + 0.5f ? 1 : 0;
+        int targetAngle = ((int) (levelsP.localRotation.eulerAngles.z / onceRotateAngle) + roundUp) * onceRotateAngle;
+        Vector3 eu = new Vector3(transform.localRotation.eulerAngles.x, transform.localRotation.eulerAngles.y, targetAngle);
         transform.rotation = Quaternion.Slerp(transform.localRotation, Quaternion.Euler(eu), Time.deltaTime * toFirmAngleSpeed);
 
         // eulerAngles.z is 0..360; it is mapped to -180..180 so it can be compared with the angles

@@ -21,8 +21,8 @@ public class PlanetDir : MonoBehaviour
             levels[i].transform.LookAt(Camera.main.transform);
             // Scale is (3500 - distance) / 405. A distance of 2285 gives 3; distances past 3500
             // give a negative scale.
-            float dis = (-Vector3.Distance(levels[i].position, Camera.main.transform.position) + 3500) / 405;
-            levels[i].localScale = Vector3.Lerp(levels[i].localScale, new Vector3(dis, dis, dis), 0.1f);
+            float scale = (-Vector3.Distance(levels[i].position, Camera.main.transform.position) + 3500) / 405;
+            levels[i].localScale = Vector3.Lerp(levels[i].localScale, new Vector3(scale, scale, scale), 0.1f);
         }
     }
 }
