@@ -36,13 +36,13 @@ public class GameDataManager : MonoBehaviour {
 
         if (xs.hasFile(path))
         {
-            string str = xs.LoadXML(path);
-            GameData tmp = xs.DeserializeObject(str, typeof(GameData)) as GameData;
+            string xml = xs.LoadXML(path);
+            GameData loaded = xs.DeserializeObject(xml, typeof(GameData)) as GameData;
             // A file with a different key is ignored but not overwritten here; the next Save
             // replaces it.
-            if (tmp.key == gameData.key)//若存储的Key和当前设备相同，赋值，否则为无效
+            if (loaded.key == gameData.key)//若存储的Key和当前设备相同，赋值，否则为无效
             {
-                gameData = tmp;
+                gameData = loaded;
             }
         }
         else if (gameData!=null)//游戏运行第一次保存Data

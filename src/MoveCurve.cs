@@ -8,27 +8,27 @@ public class MoveCurve : MonoBehaviour {
 	public Transform from;
 	public Transform to;
 	Vector3 center=new Vector3();
-	private float mFloat;
-	bool isYes;
+	private float progress;
+	bool started;
 	public int hurt;
 	public int[] scoreAndCoin = new int[2];
 	// Use this for initialization
 	void Start () {
-		isYes=true;
+		started=true;
 			
 		
 	}
 
 	// Update is called once per frame
 	void Update () {
-		if (isYes)
+		if (started)
 		{
 			// Slerp clamps its factor to 1, so at 5 per second the path finishes in 0.2 s.
-			mFloat += 5*Time.deltaTime;
+			progress += 5*Time.deltaTime;
 			center.y = (to.position.y-from.position.y)*0.15f+from.position.y;
 	        center.x = (to.position.x+from.position.x) * 0.5f ;
 			center.z = to.position.z;
-	        transform.position = Vector3.Slerp(from.position, center, mFloat);
+	        transform.position = Vector3.Slerp(from.position, center, progress);
 			if(transform.position==to.position)
 			{
 				Destroy(gameObject);
@@ -42,10 +42,10 @@ public class MoveCurve : MonoBehaviour {
 	}
 	public void AddScoreDestroy(DestroyBubbleMsg msg)
 	{
-		int hieghtNumber = msg.destroyBubbleMaxLife;
+		int maxLife = msg.destroyBubbleMaxLife;
 		// Integer math. Max life 3 and mutiple 3 give 10*4*3/3 = 40, and a third bubble in one
 		// shot then gives (2*3-1)*40 = 200.
-		int unitScore = 10*(1+hieghtNumber)*hieghtNumber/msg.mutiple;
+		int unitScore = 10*(1+maxLife)*maxLife/msg.mutiple;
 		int destroyNumber = msg.destroyBubbleNumber;
 		int destroyScore = 0;
 		if(!msg.obstacle)
