@@ -56,12 +56,12 @@ public class Rotate : MonoBehaviour
             {
                 // Captured before the loop because levels[0] moves inside it. The last icon heads
                 // to levels[0]'s old position, which closes the ring.
-                Vector3 temp = levels[0].localPosition;
+                Vector3 firstPosition = levels[0].localPosition;
                 for (int i = 0; i < levels.Length; i++)
                 {
                     if (i == levels.Length - 1)
                     {
-                        levels[i].localPosition = Vector3.MoveTowards(levels[i].localPosition, temp, rotateSpeed);
+                        levels[i].localPosition = Vector3.MoveTowards(levels[i].localPosition, firstPosition, rotateSpeed);
                     }
                     else
                     {
@@ -73,12 +73,12 @@ public class Rotate : MonoBehaviour
 
             else if (Input.mousePosition.x < fingerInPos.x)
             {
-                Vector3 temp = levels[levels.Length - 1].localPosition;
+                Vector3 lastPosition = levels[levels.Length - 1].localPosition;
                 for (int i = levels.Length - 1; i >= 0; i--)
                 {
                     if (i == 0)
                     {
-                        levels[i].localPosition = Vector3.MoveTowards(levels[i].localPosition, temp, rotateSpeed);
+                        levels[i].localPosition = Vector3.MoveTowards(levels[i].localPosition, lastPosition, rotateSpeed);
                     }
                     else
                     {

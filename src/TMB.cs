@@ -7,12 +7,12 @@ public class TMB : MonoBehaviour
     float mFloat;
     int count;
     bool boo;
-    bool flag;
+    bool flightCounted;
 	public Animator TMBanim;
     void Start(){
         count=0;
         boo=false;
-        flag=false;
+        flightCounted=false;
         // The display counts down from 4; after four bullet flights count reaches 4 and the bomb
         // plays its animation.
         GetComponentInChildren<TextMesh>().text="4";
@@ -20,18 +20,18 @@ public class TMB : MonoBehaviour
     void Update(){
         if(bullet==null)
             bullet=GameObject.FindWithTag("bul");
-        // flag holds until the bullet stops surviving, so each flight is counted once and not once
-        // per frame.
-        if(bullet.GetComponent<Bullet>().Survive&&!flag){            
+        // flightCounted holds until the bullet stops surviving, so each flight is counted once and
+        // not once per frame.
+        if(bullet.GetComponent<Bullet>().Survive&&!flightCounted){            
             count+=1;
-            int a=4-count;
+            int flightsLeft=4-count;
             boo=true;
-            flag=true;
-            GetComponentInChildren<TextMesh>().text=a.ToString();
+            flightCounted=true;
+            GetComponentInChildren<TextMesh>().text=flightsLeft.ToString();
             
         }
-        if(!bullet.GetComponent<Bullet>().Survive&&flag){
-            flag=false; 
+        if(!bullet.GetComponent<Bullet>().Survive&&flightCounted){
+            flightCounted=false; 
         }
         if(count==4){
 			TMBanim.SetBool("Begin", true);
