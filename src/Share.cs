@@ -28,8 +28,7 @@ public class Share : MonoBehaviour
 
     string GetImagePath()
     {
-        string str = "jar:file://" + Application.dataPath + "!/assets/Icon.png";
-        return str;
+        return "jar:file://" + Application.dataPath + "!/assets/Icon.png";
     }
 
 
@@ -77,49 +76,49 @@ public class Share : MonoBehaviour
             // event.
             if (type.ToString() == PlatformType.QQ.ToString())
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_QQ");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_QQ");
+                Adjust.trackEvent(adjustEvent);
             }
             if (type.ToString() == PlatformType.QZone.ToString())
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_QZONE");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_QZONE");
+                Adjust.trackEvent(adjustEvent);
             }
             if (type.ToString() == PlatformType.WeChat.ToString())
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_WECHAT");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_WECHAT");
+                Adjust.trackEvent(adjustEvent);
             }
             if (type.ToString() == PlatformType.WeChatMoments.ToString())
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_WECHAT_MOMENTS");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_WECHAT_MOMENTS");
+                Adjust.trackEvent(adjustEvent);
             }
             if (type.ToString() == PlatformType.Facebook.ToString())
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_FACEBOOK");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_FACEBOOK");
+                Adjust.trackEvent(adjustEvent);
             }
             if (type.ToString() == PlatformType.Twitter.ToString())
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_TWITTER");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_TWITTER");
+                Adjust.trackEvent(adjustEvent);
             }
             if (type.ToString() == PlatformType.SinaWeibo.ToString())
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_SINA_WEIBO");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_SINA_WEIBO");
+                Adjust.trackEvent(adjustEvent);
             }
             // Scene index 1, the menu, counts as a menu share. Any other scene counts as an in-game share.
             if (Application.loadedLevel == 1)
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_SHARE_MENU");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_SHARE_MENU");
+                Adjust.trackEvent(adjustEvent);
             }
             else
             {
-                AdjustEvent Loaded = new AdjustEvent("ADJUST_EVENT_TOKEN_SHARE_GAME");
-                Adjust.trackEvent(Loaded);
+                AdjustEvent adjustEvent = new AdjustEvent("ADJUST_EVENT_TOKEN_SHARE_GAME");
+                Adjust.trackEvent(adjustEvent);
             }
             // Coins at most once per 22 hours. For example, a reward at 08:00 allows the next one
             // after 06:00 the following day. DateTime.Parse throws if ShareTime does not parse.
