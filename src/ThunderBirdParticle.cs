@@ -22,7 +22,6 @@ public class ThunderBirdParticle : MonoBehaviour
         if (target && par && par.isPlaying)
         {
             arrCount = par.GetParticles(arrPar);
-            Vector3 nv = Vector3.zero;
             for (int i = 0; i < arrCount; i++)
             {
                 // Each frame moves a particle by the fraction speed of its remaining distance; at
