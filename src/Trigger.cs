@@ -18,25 +18,25 @@ public class Trigger : MonoBehaviour {
 	void OnTriggerStay2D(Collider2D coll)
 	{
 		// Colliders without a Bullet give null, which fails the type check and is ignored.
-		Bullet temp = coll.GetComponent<Bullet> ();
-		if (temp is NormalBullet) {
-			temp.bulletDesroyMsg.normalCanbuild=false;
+		Bullet bullet = coll.GetComponent<Bullet> ();
+		if (bullet is NormalBullet) {
+			bullet.bulletDesroyMsg.normalCanbuild=false;
 		}
 	}
 	void OnTriggerEnter2D(Collider2D coll)
 	{
-		Bullet temp = coll.GetComponent<Bullet> ();
-		if (temp is NormalBullet) {
+		Bullet bullet = coll.GetComponent<Bullet> ();
+		if (bullet is NormalBullet) {
 						print ("进入");
-						temp.bulletDesroyMsg.normalCanbuild = false;
+						bullet.bulletDesroyMsg.normalCanbuild = false;
 				}
 	}
 	void OnTriggerExit2D(Collider2D coll)
 	{
-		Bullet temp = coll.GetComponent<Bullet> ();
-		if (temp is NormalBullet) {
+		Bullet bullet = coll.GetComponent<Bullet> ();
+		if (bullet is NormalBullet) {
 			print("出去");
-			temp.bulletDesroyMsg.normalCanbuild=true;
+			bullet.bulletDesroyMsg.normalCanbuild=true;
 		}
 	}
 }

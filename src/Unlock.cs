@@ -4,11 +4,11 @@ using System.Collections;
 
 public class Unlock : MonoBehaviour
 {
-    private GameObject obj;
+    private GameObject logic;
 
     void Start()
     {
-        obj = GameObject.Find("Logic");
+        logic = GameObject.Find("Logic");
     }
 
     void Update()
@@ -57,6 +57,6 @@ public class Unlock : MonoBehaviour
         yield return new WaitForSeconds(0.08f);
         // Runs on this object's coroutine, which must finish before the destroy from wait takes
         // effect.
-        obj.GetComponent<number>().cantouch = true;
+        logic.GetComponent<number>().cantouch = true;
     }
 }
