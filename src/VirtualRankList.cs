@@ -31,7 +31,7 @@ public class VirtualRankList : MonoBehaviour
 
         // Percent beaten, e.g. rank index 2 of 11 gives 1 - 2/10 = 80.0%; with one entry the
         // divide is by zero.
-        var percentAge= 1 - ((float)rankIndex / (float)(count - 1));
+        var percentAge= 1 - ((float)rankIndex / (count - 1));
         percent.text = (percentAge * 100).ToString("0.0") + "%";
 
         score.text = gameData.levelScore[42].ToString();
