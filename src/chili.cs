@@ -35,14 +35,14 @@ public class chili : MonoBehaviour {
 		}
 	
 	}
-	void OnCollisionEnter2D(Collision2D gameobject)
+	void OnCollisionEnter2D(Collision2D coll)
 	{
 
 		// A "yin" field destroys the ball on contact and clears the click flag for the loaded
 		// mode.
-		if(transform.tag=="yin"&&gameobject.transform.tag=="bul")
+		if(transform.tag=="yin"&&coll.transform.tag=="bul")
 		{
-		Destroy(gameobject.gameObject);
+		Destroy(coll.gameObject);
 		if(Application.loadedLevelName=="Double")
 		{
 			position.clickdone2 = false;

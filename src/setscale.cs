@@ -62,26 +62,26 @@ public class setscale : MonoBehaviour
         FireScaleOverEvent();
     }
 
-    void OnTriggerEnter2D(Collider2D obj)
+    void OnTriggerEnter2D(Collider2D coll)
     {
-        JudgeAndSet(obj);
+        JudgeAndSet(coll);
         FireScaleOverEvent();
     }
 
-    void OnTriggerStay2D(Collider2D obj)
+    void OnTriggerStay2D(Collider2D coll)
     {
-        JudgeAndSet(obj);
+        JudgeAndSet(coll);
         FireScaleOverEvent();
     }
 
-    private void JudgeAndSet(Collider2D obj)
+    private void JudgeAndSet(Collider2D coll)
     {
         // Any trigger except one tagged "Zidanzhongdian" stops growth.
-        if (obj.gameObject.tag != "Zidanzhongdian")
+        if (coll.gameObject.tag != "Zidanzhongdian")
         {
             col = true;
         }
-        if (obj.name == "downline")
+        if (coll.name == "downline")
         {
             scaleOverMsg.closeToDeath = true;
         }
