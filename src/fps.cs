@@ -33,10 +33,10 @@ public class fps : MonoBehaviour
 
     void OnGUI()
     {
-        GUIStyle bb = new GUIStyle();
-        bb.normal.background = null;
-        bb.normal.textColor = new Color(1.0f, 1.0f, 1.0f);
-        bb.fontSize = 40;
+        GUIStyle style = new GUIStyle();
+        style.normal.background = null;
+        style.normal.textColor = new Color(1.0f, 1.0f, 1.0f);
+        style.fontSize = 40;
        
     }
 }

@@ -113,8 +113,8 @@ public class huosheng : MonoBehaviour {
         // stars must be set before StarAndButton starts and before the queue lookup below, because
         // both use it.
         stars = CaculateStars();
-        var a = Youwin.transform.DOScale(1f, 0.7f);
-        a.SetEase(Ease.OutBack);
+        var tween = Youwin.transform.DOScale(1f, 0.7f);
+        tween.SetEase(Ease.OutBack);
         // ScoreAnim and StarAndButton run side by side, and their own waits set the timing.
         StartCoroutine(ScoreAnim());
         print(stars);
@@ -371,20 +371,20 @@ public class huosheng : MonoBehaviour {
         for (int i = 0; i < stars; i++)
         {
             _starInstance[i].SetActive(true);
-            var starKuangSpawn = _starInstance[i].transform.DOScale(0.7f, 0.7f);
-            starKuangSpawn.SetEase(Ease.OutBack);
+            var starSpawn = _starInstance[i].transform.DOScale(0.7f, 0.7f);
+            starSpawn.SetEase(Ease.OutBack);
         }
 
         yield return new WaitForSeconds(0.7f);
         // Each of the three buttons slides to local y -300 and fades in along with its child named
         // "Image". button needs at least three entries, and each needs that child.
-        var tween3 = button[0].transform.DOLocalMoveY(-300, 0.5f);
+        var tween = button[0].transform.DOLocalMoveY(-300, 0.5f);
         button[0].GetComponent<Image>().DOFade(1, 0.5f);
         button[0].transform.Find("Image").GetComponent<Image>().DOFade(1, 0.5f);
-        tween3 = button[1].transform.DOLocalMoveY(-300, 0.5f);
+        tween = button[1].transform.DOLocalMoveY(-300, 0.5f);
         button[1].GetComponent<Image>().DOFade(1, 0.5f);
         button[1].transform.Find("Image").GetComponent<Image>().DOFade(1, 0.5f);
-        tween3 = button[2].transform.DOLocalMoveY(-300, 0.5f);
+        tween = button[2].transform.DOLocalMoveY(-300, 0.5f);
         button[2].GetComponent<Image>().DOFade(1, 0.5f);
         button[2].transform.Find("Image").GetComponent<Image>().DOFade(1, 0.5f);
     }
