@@ -32,8 +32,8 @@ namespace AchieveMent
         /// </summary>
         public static void TryTrigger(int number)
         {
-            bool t = GameDataManager.instance.gameData.Achieve[Index];
-            if (!t)
+            bool isTrigered = GameDataManager.instance.gameData.Achieve[Index];
+            if (!isTrigered)
             {
                 if (achieve == null)
                 {

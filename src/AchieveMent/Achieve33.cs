@@ -45,9 +45,9 @@ namespace AchieveMent
             {
                 return;
             }
-            bool t = GameDataManager.instance.gameData.Achieve[Index];
+            bool isTrigered = GameDataManager.instance.gameData.Achieve[Index];
             
-            if (!t)
+            if (!isTrigered)
             {
                 if(achieve == null)
                 {

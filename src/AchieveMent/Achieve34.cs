@@ -36,8 +36,8 @@ namespace AchieveMent
         public static void TryTrigger( )
         {
 
-            bool t = GameDataManager.instance.gameData.Achieve[Index];
-            if (!t)
+            bool isTrigered = GameDataManager.instance.gameData.Achieve[Index];
+            if (!isTrigered)
             {
                 if (achieve == null)
                 {

@@ -34,8 +34,8 @@ namespace AchieveMent
             {
                 return;
             }
-            bool t = GameDataManager.instance.gameData.Achieve[Index];
-            if (!t)
+            bool isTrigered = GameDataManager.instance.gameData.Achieve[Index];
+            if (!isTrigered)
             {
                 if (achieve == null)
                 {

@@ -32,8 +32,8 @@ namespace AchieveMent
         public static void TryTrigger(List<int> list)
         {
 
-            bool t = GameDataManager.instance.gameData.Achieve[Index];
-            if (!t)
+            bool isTrigered = GameDataManager.instance.gameData.Achieve[Index];
+            if (!isTrigered)
             {
                 if (achieve == null)
                 {

@@ -31,8 +31,8 @@ namespace AchieveMent
         }
         public static void TryTrigger(bool death)
         {
-            bool t = GameDataManager.instance.gameData.Achieve[Index];
-            if (!t)
+            bool isTrigered = GameDataManager.instance.gameData.Achieve[Index];
+            if (!isTrigered)
             {
                 if (achieve == null)
                 {

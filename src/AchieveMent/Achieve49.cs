@@ -33,14 +33,14 @@ namespace AchieveMent
         /// </summary>
         public static void TryTrigger(float scale, Survival.SurvivalBubbleAttribute att)
         {
-            bool t = GameDataManager.instance.gameData.Achieve[Index];
+            bool isTrigered = GameDataManager.instance.gameData.Achieve[Index];
             // Scale below 0.45 is ignored; no bubble is tagged.
             if(scale < 0.45f)
             {
                 return;
             }
             att.tagged = true;
-            if (!t)
+            if (!isTrigered)
             {
                 if (achieve == null)
                 {

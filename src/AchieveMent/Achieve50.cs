@@ -34,13 +34,13 @@ namespace AchieveMent
         }
         public static void TryTrigger(float scale, Survival.SurvivalBubbleAttribute att)
         {
-            bool t = GameDataManager.instance.gameData.Achieve[Index];
+            bool isTrigered = GameDataManager.instance.gameData.Achieve[Index];
             if (scale < 0.45f)
             {
                 return;
             }
             att.tagged = true;
-            if (!t)
+            if (!isTrigered)
             {
                 if (achieve == null)
                 {
