@@ -227,8 +227,7 @@ public class ToolsManager : MonoBehaviour {
             {
                 // The position is read from Input.mousePosition, which Unity fills from the first
                 // touch on touch devices, so a mouse click places the tool too.
-                Vector2 worldPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-                Vector2 touchPos = new Vector2(worldPoint.x, worldPoint.y);
+                Vector2 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
                 RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
                 // A tap that misses or hits anything not tagged "num" keeps the tool armed for the
                 // next tap.
